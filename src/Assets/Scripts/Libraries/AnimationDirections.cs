@@ -1,0 +1,6 @@
+public enum AnimationDirections
+{
+	Horizontal,
+	Vertical,
+	Both
+}

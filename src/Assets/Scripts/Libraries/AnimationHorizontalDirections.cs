@@ -1,0 +1,6 @@
+public enum AnimationHorizontalDirections
+{
+	LeftToRightOnly,
+	RightToLeftOnly,
+	Randomize
+}

@@ -1,0 +1,6 @@
+public enum AnimationVerticalDirections
+{
+	TopToBottomOnly,
+	BottomToTopOnly,
+	Randomize
+}

@@ -1,0 +1,6 @@
+public enum ButtonTypes
+{
+	NotDefined,
+	Previous,
+	Next
+}

@@ -1,0 +1,5 @@
+public class JFGood
+{
+    public int itemID;
+    public int price;
+}

@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+
+public class PackBackPageIteam
+{
+    public List<IteamInfo> iteams = new List<IteamInfo>();
+}
