@@ -1,13 +1,8 @@
 using System.Collections.Generic;
-using Cysharp.Threading.Tasks;
 using System.Linq;
-using Cmsg;
 using System;
-using upn;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
-using LitJson;
 using ZendaNix;
 
 public static class GameData

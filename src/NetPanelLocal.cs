@@ -1,7 +1,5 @@
 using Grpc.Core;
-using LitJson;
 using MagicOnion.Client;
-using MagicOnion.Shared.Services;
 using MessagePack;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -37,7 +35,7 @@ public class NetPanelLocal : MonoBehaviour
     }
     public IEnumerator GetRequest()
     {
-        string uri = "http://203.0.113.10/Notice.txt";
+        string uri = "http://" + (Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1") + "/Notice.txt";
 
         using (UnityWebRequest webRequest = UnityWebRequest.Get(uri))
         {

@@ -600,14 +600,14 @@ public class ScrEnemy_1CC : MonoBehaviour
                 {
                     DF.playerData.HpCur[ls_准备打的TrId] = DF.pDt.DataTrHpMax[ls_准备打的TrId];
                 }
-                UIManageCC.Instance.飙血ShowFloatingText(ScrTrManageCC.Instance.Tr_z[ls_准备打的TrId].transform.position, "吸收+" + (int)(Atk[ls_准备打的TrId] * num2 + (float)ZendaNix.Utils.GetR(1, 5)), new Color(34f, 159f, 34f), 1.5f, isBold: true);
+                UIManageCC.Instance.飙血ShowFloatingText(ScrTrManageCC.Instance.Tr_z[ls_准备打的TrId].transform.position, "吸收+" + (int)(Atk[ls_准备打的TrId] * num2 + (float)ZendaNix.Utils.GetR(1, 5)), new Color(34f, 159f, 34f), 1.5f, c加血: true);
             }
         }
         if (ZendaNix.Utils.YFHaveSkId(17021, list) && ZendaNix.Utils.GetYFbyBl(ZendaNix.Utils.某技能每个等级系数之合(17021, list, 0.05766f, 0.2111f, 0.37555f)))
         {
             ZendaNix.Utils.GetTimeDicByKey("TowerCC_CD" + ScrTrManageCC.Instance.Tr_z[ls_准备打的TrId].name, 0.001f, "反击");
-            UIManageCC.Instance.飙血ShowFloatingText(ScrTrManageCC.Instance.Tr_z[ls_准备打的TrId].transform.position, "反击+", new Color(255f, 155f, 0f), 1.9f, isBold: false);
-            UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, "反击+", new Color(255f, 155f, 0f), 1.9f, isBold: false);
+            UIManageCC.Instance.飙血ShowFloatingText(ScrTrManageCC.Instance.Tr_z[ls_准备打的TrId].transform.position, "反击+", new Color(255f, 155f, 0f), 1.9f, c加血: false);
+            UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, "反击+", new Color(255f, 155f, 0f), 1.9f, c加血: false);
         }
     }
 
@@ -957,7 +957,7 @@ public class ScrEnemy_1CC : MonoBehaviour
         float num;
         if (cTrId >= 0 && cTrId <= 3)
         {
-            num = DF.pDt.DataTrAtt[cTrId];
+            num = (float)DF.pDt.DataTrAtt[cTrId];
             if (DF.pDt.DataTrAtt_yg[cTrId] - DF.pDt.Att_ygPwNum[cTrId] - (double)DF.pDt.DataTrAtt[cTrId] <= -10.0)
             {
                 Debug.LogWarning("Att_yg =" + DF.pDt.DataTrAtt_yg[cTrId] + " ygPwNum=" + DF.pDt.Att_ygPwNum[cTrId] + "  DF.pDt.DataTrAtt[cTrId]=" + DF.pDt.DataTrAtt[cTrId]);
@@ -1035,15 +1035,15 @@ public class ScrEnemy_1CC : MonoBehaviour
         {
             if (ls_类型 == 17081)
             {
-                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, Singleton<TextDataManger>.Instance.LocalLanguageDesc(850) + (int)num + "", new Color(99f, 0f, 0f), 1f, isBold: false);
+                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, Singleton<TextDataManger>.Instance.LocalLanguageDesc(850) + (int)num + "", new Color(99f, 0f, 0f), 1f, c加血: false);
             }
             else if (ls_类型 == 20001)
             {
-                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, Singleton<TextDataManger>.Instance.LocalLanguageDesc(851) + (int)num + "", new Color(99f, 99f, 0f), 1f, isBold: false);
+                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, Singleton<TextDataManger>.Instance.LocalLanguageDesc(851) + (int)num + "", new Color(99f, 99f, 0f), 1f, c加血: false);
             }
             else
             {
-                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, ZendaNix.Utils.将数字转化kmb进((long)num) ?? "", GetColorByTrId(cTrId), Get飙血的bl(num, cTrId), isBold: false);
+                UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, ZendaNix.Utils.将数字转化kmb进((long)num) ?? "", GetColorByTrId(cTrId), Get飙血的bl(num, cTrId), c加血: false);
             }
             if (DF.Eff_飙血特效 && cTrId >= 0 && cTrId <= 3 && hit_eff[cTrId] != null)
             {
@@ -1126,7 +1126,7 @@ public class ScrEnemy_1CC : MonoBehaviour
             HpGroup_.gameObject.SetActive(value: true);
         }
         Hp_.localScale = new Vector3(Hpcur / HpMax, 0.1f, 0.1f);
-        UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, "☠" + ZendaNix.Utils.将数字转化kmb进((long)(cAtk + (float)ZendaNix.Utils.GetR(1, 99))), new Color(255f, 0f, 255f), 1.5f, isBold: false);
+        UIManageCC.Instance.飙血ShowFloatingText(base.transform.position, "☠" + ZendaNix.Utils.将数字转化kmb进((long)(cAtk + (float)ZendaNix.Utils.GetR(1, 99))), new Color(255f, 0f, 255f), 1.5f, c加血: false);
         if (Hpcur <= 0f)
         {
             Hpcur = 1f;

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using ATM;
 using ATMTools = ATM.ATMTools;
 
 public class GameManager : MonoBehaviour
@@ -2062,7 +2063,7 @@ public class GameManager : MonoBehaviour
         /// <param name="getDiamond">掉落的魔石总值</param>
         /// <param name="iteams">掉落的道具</param>
         /// <param name="isHasAdsBtn">是否显示广告翻倍按钮</param>
-        public void AwardIteam(int type, long getCoin, long getDiamond, List<int> iteams, bool isHasAdsBtn)
+        public void AwardIteam(int type, long getCoin, long getDiamond, List<int> iteams, bool isHasAdsBtn = false)
         {
             awardIteampanel.gameObject.SetActive(true);
             coinsNum.text = getCoin.ToString();
@@ -2122,7 +2123,7 @@ public class GameManager : MonoBehaviour
             }
         }
 
-        public void AwardIteam(int type, long getCoin, long getDiamond, Dictionary<int, int> iteams, bool isHasAdsBtn)
+        public void AwardIteam(int type, long getCoin, long getDiamond, Dictionary<int, int> iteams, bool isHasAdsBtn = false)
         {
             awardIteampanel.gameObject.SetActive(true);
             coinsNum.text = getCoin.ToString();
@@ -2438,12 +2439,12 @@ public class GameManager : MonoBehaviour
             {
                 Debug.Log("登录成功");
                 Debug.Log(phone == 1 ? "已绑定手机" : "未绑定手机");
-                bool result = await NetManager.Instance.GatewayService.LeChenVerify(userId, timestamp, sign);
+                bool result = await NetManager.Instance.GatewayService.TalleTiaVerify(userId, timestamp, sign);
                 if (result)
                 {
                     Debug.Log("LeChenVerify  ->   result : " + result);
                     Debug.Log("LeChenLoginRegisterAsync => ContextId : " + ContextId);
-                    ChatApp.Shared.LoginResponse response = await NetManager.Instance.GatewayService.LeChenLoginRegisterAsync(userId, Instance.ContextId);
+                    ChatApp.Shared.LoginResponse response = await NetManager.Instance.GatewayService.TalleTiaLoginRegisterAsync(userId, Instance.ContextId);
                     Debug.LogError(" 查看一下数据库里面有没有这个人");
                     if (response != null)
                     {
@@ -2585,7 +2586,7 @@ public class GameManager : MonoBehaviour
                             ShowHUD("恭喜获得 " + (resp.MagicStone - DF.playerData.Diamond) + "魔石");
                             DF.playerData.Diamond = (long)resp.MagicStone;
                             Debug.Log(" 1  DF.scAward : " + DF.scAward);
-                            DF.scAward = (int)resp.ChargeState;
+                            DF.scAward = resp.ChargeState;
                             Debug.Log(" 2  DF.scAward : " + DF.scAward);
                             if (NewShopPanel.Instance != null)
                             {

@@ -1380,7 +1380,7 @@ namespace ZendaNix
             return cSum[0] * cSum[1] * cSum[2];
         }
 
-        public static float 某技能每个等级系数之合(int lsInt, List<int> skillList, float[] ls系数)
+        public static float 某技能每个等级系数之合(int lsInt, List<int> skillList, params float[] ls系数)
         {
             float[] cSum = new float[3];
 
@@ -1630,7 +1630,7 @@ namespace ZendaNix
         }
 
 
-        public static int Str2Int(string str)
+        public static int Str2Int(this string str)
         {
             if (!string.IsNullOrEmpty(str))
             {
@@ -1646,7 +1646,7 @@ namespace ZendaNix
         /// </summary>
         /// <param name="str">字符串</param>
         /// <returns></returns>
-        public static int[] Str2IntList(string str)
+        public static int[] Str2IntList(this string str)
         {
             if (string.IsNullOrEmpty(str))
             {
@@ -1661,7 +1661,7 @@ namespace ZendaNix
         /// </summary>
         /// <param name="str">字符串</param>
         /// <returns></returns>
-        public static double Str2Dob(string str)
+        public static double Str2Dob(this string str)
         {
             if (!string.IsNullOrEmpty(str))
             {

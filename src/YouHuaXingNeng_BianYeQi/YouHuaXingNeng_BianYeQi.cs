@@ -1,4 +1,3 @@
-using cfg;
 using ZendaNix;
 using UnityEngine;
 using Utils = ZendaNix.Utils;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LitJson;
 using MagicOnion;
 using UnityEngine;
-using UnityEngine.Android;
 using UnityEngine.Events;
 using UnityEngine.Networking;
 using UnityEngine.SceneManagement;

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
 using ChatApp.Shared;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Timers;

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using LitJson;
 using ChatApp;
 using MessagePack;
 using static NetManager;
 using static GameData;
 using static GameManager;
 using static UIManageCC;
-using EventDispatcher;
-using RogueEliteMap.Scripts;
 
 
 public class GameController : MonoBehaviour

@@ -1,4 +1,3 @@
-using cfg;
 using System.Collections.Generic;
 using System.Linq;
 using ZendaNix;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using ZendaNix;
-using FTGameFramework;
 
 public class XHQBackPanel : MonoBehaviour
 {

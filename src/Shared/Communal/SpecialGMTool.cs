@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Cysharp.Threading.Tasks;
 using Grpc.Core;
 using ZendaNix;
 using UnityEngine;
@@ -54,7 +53,8 @@ public class SpecialGMTool : MonoBehaviour
 
     public Button addProductBtn;
 
-    private string _ipAddress = "203.0.113.10";
+    private static readonly string _host = Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
+    private string _ipAddress = _host;
     private int _port = 6666;
     private const int _maxLength = 21;
     private int _curLength;
@@ -117,15 +117,15 @@ public class SpecialGMTool : MonoBehaviour
         switch (index)
         {
             case 0:
-                _ipAddress = "203.0.113.10";
+                _ipAddress = _host;
                 _port = 6666;
                 break;
             case 1:
-                _ipAddress = "203.0.113.20";
+                _ipAddress = _host;
                 _port = 12345;
                 break;
             default:
-                _ipAddress = "203.0.113.10";
+                _ipAddress = _host;
                 _port = 6666;
                 break;
         }

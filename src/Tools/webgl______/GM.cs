@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class GM : MonoBehaviour
 {
-    string IP = "203.0.113.10";
+    string IP = System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
     int 端口 = 6646;
     Channel channel;
     IGmService client;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using ChatApp.Shared.Requests.Maps;
 using ZendaNix;
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using LitJson;
 using UnityEngine.UI;
 public class DafaultMessage : MonoBehaviour {
     public Toggle sureBtn;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using ChatApp.Shared;
-using LitJson;
 using UnityEngine.UI;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ChatApp.Shared;
-using GameFramework;
-using LitJson;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using ChatApp.Shared;
 using System.Collections.Generic;
 using System.Linq;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 public class ActivityPanel : MonoBehaviour

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using ATM;
 using ChatApp.Shared;
+using PlayerData = ATM.PlayerData;
 using UnityEngine.UI;
 
 public class DF
@@ -101,7 +102,7 @@ public class DF
     #endregion 临时判断
     
     //当前玩家数据
-    public static PlayerData playerData;
+    public static PlayerData playerData = new PlayerData();
     //战斗对手数据
     public static PlayerData enemyData;
 

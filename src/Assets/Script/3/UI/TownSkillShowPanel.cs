@@ -172,7 +172,7 @@ public class TownSkillShowPanel : MonoBehaviour
         {
             if (skillID != 0 && skillID != 1)//当条件满足进入判断
             {
-                IteamData iteamData = ATM.GameData.skillDataManager.GetData(skillID);
+                IteamData iteamData = GameData.skillDataManager.GetData(skillID);
                 string skillName = GameData.GetSkillName(skillID);
                 string skillDes = GameData.GetSkillDesc(skillID);
                 switch (iteamData.Rarity)

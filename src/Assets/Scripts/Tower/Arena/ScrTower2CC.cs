@@ -237,7 +237,7 @@ public class ScrTower2CC : MonoBehaviour
 
         if (Utils.YFHaveSkId(13001, Trdf.SkIds) == true)
         {
-            float skLv = Utils.GetSkLv(13001, Trdf.SkIds);
+            int skLv = Utils.GetSkLv(13001, Trdf.SkIds);
             var blValue = Utils.GetBlByLv(skLv, new float[] { 0.9f, 0.8f, 0.4f });
             Trdf.HpMax *= blValue;
         }

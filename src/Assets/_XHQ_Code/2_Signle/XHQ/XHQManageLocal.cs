@@ -4,8 +4,6 @@ using MagicOnion.Client;
 using UnityEngine;
 using UnityEngine.UI;
 using ATM;
-using Hirame.EasyPool;
-using LitJson;
 using ZendaNix;
 using Random = UnityEngine.Random;
 

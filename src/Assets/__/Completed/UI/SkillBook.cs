@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
+using ATM;
 
 public class SkillBook : MonoBehaviour
 {

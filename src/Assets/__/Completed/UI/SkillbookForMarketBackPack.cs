@@ -2,6 +2,7 @@ using ChatApp.Shared;
 using ZendaNix;
 using UnityEngine;
 using UnityEngine.UI;
+using ATM;
 
 public class SkillbookForMarketBackPack : MonoBehaviour
 {

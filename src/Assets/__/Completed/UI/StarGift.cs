@@ -1,5 +1,4 @@
 using ChatApp.Shared;
-using DG.Tweening;
 using ZendaNix;
 using UnityEngine;
 using UnityEngine.UI;

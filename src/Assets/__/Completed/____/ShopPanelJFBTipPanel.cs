@@ -1,4 +1,3 @@
-using DG.Tweening;
 using ZendaNix;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ATM;
 
 public class PackBackPageIteam
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GameMessage.SendMsgByClient;
-using GameMessage.SendMsgByServer;
 using ZendaNix;
 using UnityEngine;
 

@@ -2,12 +2,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DortarioTools;
 using GameEnum;
 using ZendaNix;
-using PriraVio;
 using ATM;
-using DG.Tweening;
 using ChatApp.Shared;
 
 public class UIManageCC : MonoBehaviour

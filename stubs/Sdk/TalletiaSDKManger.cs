@@ -1,0 +1,57 @@
+// Stand-in for the Talletia sign-in/ad SDK: nobody is signed in unless a test calls SignIn; ads are always ready and report "watched" to AdsManager.
+using System;
+using System.Security.Cryptography;
+using System.Text;
+using UnityEngine;
+
+public class TalletiaSDKManger
+{
+    public static TalletiaSDKManger instance = new TalletiaSDKManger();
+
+    // SDK user signed in by a test's own call; null = not signed in (the account login in LoginUI is the way in)
+    public string signedInUserId;
+
+    public void SignIn(string userId)
+    {
+        signedInUserId = userId;
+    }
+
+    // the signature the SDK gives with a login; the game-server stand-in checks it with the same function
+    public static string Sign(string userId, string timestamp)
+    {
+        return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(userId + "|" + timestamp)));
+    }
+
+    public void LoginIn()
+    {
+        if (signedInUserId == null)
+        {
+            return;
+        }
+        string timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+        GameManager.Instance.OnLeChenLogin(1, 0, Sign(signedInUserId, timestamp), timestamp, signedInUserId);
+    }
+
+    public void LoadInfo(LoadType type)
+    {
+        Debug.Log("TalletiaSDK LoadInfo " + type);
+    }
+
+    public bool HasAds()
+    {
+        return true;
+    }
+
+    public void ShowAds()
+    {
+        if (AdsManager.Instance != null)
+        {
+            AdsManager.Instance.IsOver = true;
+        }
+    }
+
+    public void ExitGame()
+    {
+        Application.Quit();
+    }
+}

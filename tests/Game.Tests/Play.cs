@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// 测试的宿主: 服务器替身只起一次, 每个测试从空场景开始
+public static class Play
+{
+    static GameServer.Server server;
+    static int 账号计数;
+
+    public static void 开始()
+    {
+        Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
+        Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json"));
+        if (server == null) server = GameServer.Server.Start();
+        if (NetManager.Instance.IsConnected) NetManager.Instance.DisconnectAsync().Wait();
+        PlayerPrefs.DeleteAll();
+        Host.Reset();
+        DF.webStr = "";
+        SceneManager.LoadScene("Start_ATM_local");
+        Assert.True(Host.RunUntil(() => DF.webStr != "", 5)); // 公告到了, Langue 重选过服务器
+
+    }
+
+    public static string 新账号() => "tester" + Environment.ProcessId % 1000 + "x" + ++账号计数;
+
+    public static string 消息框() => Host.Find("GameManager(Clone)/noticeboardText_big")?.GetComponent<UnityEngine.UI.Text>().text;
+
+    // 选服务器, 连上并校验版本
+    public static void 连服()
+    {
+        Host.Toggle("Canvas/NetPanelLocal/agreeXY", true);
+        Host.Frame();
+        Host.Click("Canvas/NetPanelLocal/okBtn");
+        Assert.True(Host.RunUntil(() => DF.NetVersoin != 0, 5));
+    }
+
+    public static void 注册(string id, string pwd, string name)
+    {
+        Host.Click("Canvas/LoginPanel/RegisterBtn");
+        Host.Type("Canvas/LoginPanel/register_userID", id);
+        Host.Type("Canvas/LoginPanel/register_password", pwd);
+        Host.Type("Canvas/LoginPanel/register_userName", name);
+        Host.Click("Canvas/LoginPanel/okNameBtn");
+        Host.Run(1f);
+    }
+
+    public static void 登录(string id, string pwd)
+    {
+        Host.Type("Canvas/LoginPanel/login_userID", id);
+        Host.Type("Canvas/LoginPanel/login_password", pwd);
+        Host.Click("Canvas/LoginPanel/SignInBtn");
+    }
+
+    // 从头到主场景: 新账号注册, 登录
+    public static string 进主场景(string name = "小明")
+    {
+        开始();
+        连服();
+        var id = 新账号();
+        注册(id, "abc12345", name);
+        登录(id, "abc12345");
+        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
+        Host.Run(1f);
+        return id;
+    }
+}
