@@ -23,7 +23,6 @@ public class ScrTrManageCC : MonoBehaviour
         for (int i = 0; i < Tr_z.Length; i++)
         {
             Tr_z[i].SetAttr(Get塔的属性(i));
-            Tr_z[i].LoadHpCur(DF.playerData.HpCur[i]);
         }
     }
 
