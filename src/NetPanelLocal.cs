@@ -204,7 +204,7 @@ public class NetPanelLocal : MonoBehaviour
                     {
                         Debug.Log(" okBtn -> CheckVersion");
                         DF.XHQ_1网络_2单机 = 1;
-                        PlayerPrefs.SetInt("NetIndex", 0);
+                        PlayerPrefs.SetInt("NetSelectIndex", index);
                         DF.adsTog = adsTog;
                         NetManager.Instance.Connect(ipAddress, port, ChannelCredentials.Insecure);
                         Invoke("InvokeFunc", 2f);
@@ -216,7 +216,7 @@ public class NetPanelLocal : MonoBehaviour
                     okBtn.onClick.AddListener(() =>
                     {
                         DF.XHQ_1网络_2单机 = 2;
-                        PlayerPrefs.SetInt("NetIndex", 0);
+                        PlayerPrefs.SetInt("NetSelectIndex", index);
                         DF.adsTog = adsTog;
                         GameManager.Instance.GotoXHQLocalScence();
                     });
@@ -251,7 +251,7 @@ public class NetPanelLocal : MonoBehaviour
                             {
                                 Debug.Log(" okBtn -> CheckVersion");
                                 DF.XHQ_1网络_2单机 = 1;
-                                PlayerPrefs.SetInt("NetIndex", 0);
+                                PlayerPrefs.SetInt("NetSelectIndex", index);
                                 DF.adsTog = adsTog;
                                 NetManager.Instance.Connect(ipAddress, port, ChannelCredentials.Insecure);
                                 Invoke("InvokeFunc", 2f);
@@ -263,7 +263,7 @@ public class NetPanelLocal : MonoBehaviour
                             okBtn.onClick.AddListener(() =>
                             {
                                 DF.XHQ_1网络_2单机 = 2;
-                                PlayerPrefs.SetInt("NetIndex", 0);
+                                PlayerPrefs.SetInt("NetSelectIndex", index);
                                 DF.adsTog = adsTog;
                                 GameManager.Instance.GotoXHQLocalScence();
                             });

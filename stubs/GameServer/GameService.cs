@@ -54,6 +54,7 @@ namespace GameServer
             s.LibraryTimes = 1;
             s.XhqAds = 30;
             s.ViewedToday = false;
+            s.Views = 10;
             return s;
         }
 
@@ -368,10 +369,8 @@ namespace GameServer
 
         public UnaryResult<bool> GetGuide()
         {
-            var d = P.PlayerData;
-            bool guide = d.IsNeedGuide;
-            d.IsNeedGuide = false;
-            return R(guide);
+            P.PlayerData.IsNeedGuide = false; // 引导走完: 之后不再需要
+            return R(P.PlayerData.IsNeedGuide);
         }
 
         public UnaryResult<bool> ChangeNickname(string nickname)

@@ -50,8 +50,9 @@ public class TalletiaSDKManger
         }
     }
 
+    // SDK 的退出确认后回调游戏: 断开服务器再退出
     public void ExitGame()
     {
-        Application.Quit();
+        GameManager.Instance.CloseClient();
     }
 }

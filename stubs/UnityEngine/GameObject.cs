@@ -46,6 +46,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
+            if (type.Assembly != typeof(Object).Assembly) Builder.FillPlaceholders(c, null); // 脚本的序列化字段同场景里一样给空白替身
             if (activeInHierarchy) Loop.Activate(c);
             return c;
         }

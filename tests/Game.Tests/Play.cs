@@ -17,7 +17,8 @@ public static class Play
         Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.1");
         Environment.SetEnvironmentVariable("UNITY_PREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".json"));
         if (server == null) server = GameServer.Server.Start();
-        if (NetManager.Instance.IsConnected) NetManager.Instance.DisconnectAsync().Wait();
+        var net = NetManager.Instance;
+        if (net.IsConnected) System.Threading.Tasks.Task.Run(() => net.DisconnectAsync()).Wait(5000);
         PlayerPrefs.DeleteAll();
         Host.Reset();
         DF.webStr = "";
@@ -28,7 +29,7 @@ public static class Play
 
     public static string 新账号() => "tester" + Environment.ProcessId % 1000 + "x" + ++账号计数;
 
-    public static string 消息框() => Host.Find("GameManager(Clone)/noticeboardText_big")?.GetComponent<UnityEngine.UI.Text>().text;
+    public static string 消息框() => (Host.Find("GameManager(Clone)/noticeboardText_big") ?? Host.Find("GameManager(Clone)/noticeboardText_smo"))?.GetComponent<UnityEngine.UI.Text>().text;
 
     // 选服务器, 连上并校验版本
     public static void 连服()
@@ -56,13 +57,16 @@ public static class Play
         Host.Click("Canvas/LoginPanel/SignInBtn");
     }
 
-    // 从头到主场景: 新账号注册, 登录
-    public static string 进主场景(string name = "小明")
+    public static ChatApp.Shared.Player 服务器玩家(string id) => GameServer.Store.Players[id];
+
+    // 从头到主场景: 新账号注册, 登录; 默认跳过新手引导 (服务器上记为已引导)
+    public static string 进主场景(string name = "小明", bool 新手引导 = false)
     {
         开始();
         连服();
         var id = 新账号();
         注册(id, "abc12345", name);
+        服务器玩家(id).PlayerData.IsNeedGuide = 新手引导;
         登录(id, "abc12345");
         Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
         Host.Run(1f);

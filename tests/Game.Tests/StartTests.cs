@@ -31,3 +31,56 @@ public class StartTests
         Assert.Equal(83, DF.NetVersoin);
     }
 }
+
+public class 账号Tests
+{
+    [Fact]
+    public void 切换语言写入PlayerPrefs并刷新各处文字()
+    {
+        Play.开始();
+        Host.Select("Canvas/LanguageSelect", 1);
+        Host.Frame();
+        Assert.Equal(1, DF.language);
+        Assert.Equal(1, PlayerPrefs.GetInt("language"));
+        Assert.Equal(12, ChatText.instance.zongheBtnText.fontSize);
+        Assert.Same(ChatText.instance.eenglishChat, ChatText.instance.chat.sprite);
+        Host.Select("Canvas/LanguageSelect", 0);
+        Assert.Equal(36, ChatText.instance.zongheBtnText.fontSize);
+    }
+
+    [Fact]
+    public void 注册_坏字段和已占用账号被拒()
+    {
+        Play.开始();
+        Play.连服();
+        Play.注册("1bad", "abc12345", "小明");
+        Assert.Contains("95", Play.消息框());                  // 账号格式不对, 没发给服务器
+        var id = Play.新账号();
+        Play.注册(id, "abc12345", "小明");
+        Assert.Equal("107", Play.消息框());                    // 注册成功
+        Assert.Equal("小明", Play.服务器玩家(id).Nickname);
+        Play.注册(id, "abc12345", "小红");
+        Assert.Equal("319", Play.消息框());                    // 账号已被占用
+        Assert.Equal("小明", Play.服务器玩家(id).Nickname);
+    }
+
+    [Fact]
+    public void 登录_密码错误被拒_冻结提示_正确进入主场景()
+    {
+        Play.开始();
+        Play.连服();
+        var id = Play.新账号();
+        Play.注册(id, "abc12345", "小明");
+        Play.登录(id, "abc99999");
+        Assert.True(Host.RunUntil(() => Play.消息框() == "294", 5));
+        Play.服务器玩家(id).AccountData.PlayerStatus = ChatApp.Shared.PlayerStatus.Freeze;
+        Play.登录(id, "abc12345");
+        Assert.True(Host.RunUntil(() => Play.消息框()?.Contains("临时冻结") == true, 5));
+        Play.服务器玩家(id).AccountData.PlayerStatus = ChatApp.Shared.PlayerStatus.Normal;
+        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
+        Play.登录(id, "abc12345");
+        Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
+        Assert.Equal(id, DF.playerData.UserID);
+        Assert.Equal("小明", DF.playerData.Name);
+    }
+}
