@@ -768,7 +768,7 @@ public class ScrEnemy_1CC : MonoBehaviour
             EnemyAnimator.speed = MoveSP / 1.7f;
         }
         Vector3 movement = (ScrTrManageCC.Instance.Tr_z[准备打的TrId].transform.position - base.transform.position).normalized * MoveSP * Time.deltaTime;
-        base.transform.Translate(movement);
+        base.transform.Translate(movement, Space.World);
     }
 
     private void 将动画速度设为默认速度()

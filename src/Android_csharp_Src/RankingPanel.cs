@@ -201,7 +201,7 @@ public class RankingPanel : MonoBehaviour
         for (int i = 0; i < info.Count; i++)
         {
             rankInfo.GetChild(i).gameObject.SetActive(true);
-            rankInfo.GetChild(i).GetComponent<RankingPanel_PlayerInfo>().rank.text = (5 * page- info.Count + i+1).ToString();
+            rankInfo.GetChild(i).GetComponent<RankingPanel_PlayerInfo>().rank.text = (5 * (page - 1) + i+1).ToString();
             rankInfo.GetChild(i).GetComponent<RankingPanel_PlayerInfo>().UpdateInfo(info[i]);
         }
     }

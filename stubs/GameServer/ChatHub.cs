@@ -35,10 +35,14 @@ namespace GameServer
                 foreach (var hub in 房间.Keys) hub.receiver.OnLeave(player?.Username);
         }
 
-        // 1 成功, -1 未登陆或被禁言; type 4 为展示塔 (消息里的塔名)
+        // 1 成功, -1 未登陆或被禁言, -2 没有喇叭 (先用绑定的); type 4 为展示塔 (消息里的塔名), 用小喇叭
         public Task<int> SendMessageAsync(string message, int type)
         {
             if (player == null || player.IsForbiddenChat) return Task.FromResult(-1);
+            int 喇叭 = type == 2 ? 500072 : type == 3 ? 500073 : 500071;
+            if (player.PlayerData.ItemCount(喇叭 + 5) > 0) 喇叭 += 5;
+            if (player.PlayerData.ItemCount(喇叭) <= 0) return Task.FromResult(-2);
+            player.PlayerData.DicHandling(喇叭, -1);
             var response = new MessageResponse { Type = type, Nickname = player.Nickname, Message = message, VipLevel = player.VipLevel };
             if (type == 4) response.TowerCase = 塔(Math.Max(0, Array.FindIndex(塔名, message.Contains)));
             foreach (var hub in 房间.Keys) hub.receiver.OnSendMessage(response);

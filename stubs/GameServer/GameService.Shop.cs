@@ -16,7 +16,7 @@ namespace GameServer
         static readonly BundleResponse[] 礼包 =
         {
             new BundleResponse { Id = 1, BundleType = 1, DiamondCost = 100, RewardTypes = new[] { 500011, 500051 }, RewardNums = new[] { 2, 1 } },
-            new BundleResponse { Id = 2, BundleType = 1, VoucherCost = 10, RewardTypes = new[] { 500031, 500001 }, RewardNums = new[] { 1, 1 } },
+            new BundleResponse { Id = 2, BundleType = 2, VoucherCost = 10, RewardTypes = new[] { 500031, 500001 }, RewardNums = new[] { 1, 1 } },
         };
         static readonly NewBundleData[] 星礼包 =
         {
@@ -29,8 +29,8 @@ namespace GameServer
             new Product { Amount = 1, ItemId = 500031, SaleNum = 0, LeftNum = 99, OriginalPrice = 200, CurrentPrice = 100, LimitTimes = 5, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
             new Product { Amount = 2, ItemId = 500041, SaleNum = 0, LeftNum = 99, OriginalPrice = 1000, CurrentPrice = 500, LimitTimes = 1, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
         };
-        static readonly int[] 累充 = { 1, 30, 98, 198, 328, 648 };
-        static readonly int[] 将军令层 = { 6, 10, 25, 50, 100 };
+        static readonly int[] 累充 = { 1, 2, 5, 8, 12, 30, 90, 200, 400, 800, 1000, 2000, 3000, 6000, 12000, 20000, 40000, 60000, 80000, 100000 }; // [0] 首充, [i] 客户端 DF.CZTotal 第 i 档 (元)
+        static readonly int[] 将军令层 = new[] { 1, 2, 4, 6, 8, 10, 15, 25 }.Concat(Enumerable.Range(2, 49).Select(x => 10 * x)).ToArray(); // DF.jjlUpData 的层
 
         static NewBundleData NB(int id, BundleCurrencyType type, int amount, int item, int num)
         {
@@ -70,8 +70,9 @@ namespace GameServer
             var p = P;
             var t = Price(itemId);
             if (t == null || !Take(p, itemId, itemNum)) return R<PriceModel>(null);
-            p.PlayerData.SetDiamond((long)(t.CurPrice * itemNum));
-            return R(new PriceModel { Price = t.CurPrice * itemNum, CurPrice = t.CurPrice, TodayPrice = t.TodayPrice });
+            int price = (int)(t.CurPrice * itemNum * 0.85f); // 卖出按界面所示的八五折
+            p.PlayerData.SetDiamond(price);
+            return R(new PriceModel { Price = price, CurPrice = t.CurPrice, TodayPrice = t.TodayPrice });
         }
 
         public UnaryResult<BundleResponse[]> InitBundles() => R(礼包);
@@ -191,10 +192,8 @@ namespace GameServer
             var s = S(P);
             lock (s) lock (LechenSDKManger.PaidOrders)
             {
-                var id = s.Orders.Keys.FirstOrDefault(LechenSDKManger.PaidOrders.Contains);
-                if (id == null) return R(string.Empty);
-                s.Paid.Enqueue(s.Orders[id]);
-                s.Orders.Remove(id);
+                foreach (var id in s.Orders.Keys.Where(LechenSDKManger.PaidOrders.Contains).ToList()) { s.Paid.Enqueue(s.Orders[id]); s.Orders.Remove(id); }
+                if (s.Paid.Count == 0) return R(string.Empty); // 已付未发的单留到 Verify* 发货, 补单 (SupplementOrder) 也能再查到
                 return R(s.Paid.Peek() == "LB" || s.Paid.Peek() == "YK" || s.Paid.Peek() == "JJL" ? s.Paid.Peek() : "CZ");
             }
         }
@@ -271,7 +270,7 @@ namespace GameServer
             return R(Token(type == 1 ? 3 : 4, Give(p, 500011, type == 1 ? 1 : 3)));
         }
 
-        static ChargeState Charge(State s) => s.Charged == 0 ? ChargeState.NoCharge : s.RechargeSteps.Contains(1) ? ChargeState.ChargeOver : ChargeState.ChargeSuccess;
+        static ChargeState Charge(State s) => s.Charged == 0 ? ChargeState.NoCharge : s.RechargeSteps.Contains(0) ? ChargeState.ChargeOver : ChargeState.ChargeSuccess;
 
         RechargeResponse Recharge(int result)
         {
@@ -285,12 +284,12 @@ namespace GameServer
         {
             var p = P;
             var s = S(p);
-            if (!累充.Contains(index)) return R(Recharge(-1));
+            if (index < 0 || index >= 累充.Length) return R(Recharge(-1));
             if (s.RechargeSteps.Contains(index)) return R(Recharge(-2));
-            if (s.Charged < index) return R(Recharge(-3));
+            if (s.Charged < 累充[index]) return R(Recharge(-3));
             s.RechargeSteps.Add(index);
             var r = Recharge(1);
-            r.Coin = 1000 * index;
+            r.Coin = index == 0 ? 99999 : 1000 * 累充[index];
             p.PlayerData.SetGold(r.Coin);
             r.DicHandling(Give(p, 500031, 1));
             return R(r);
@@ -341,7 +340,8 @@ namespace GameServer
         {
             var p = P;
             var s = S(p);
-            s.Views++;
+            if (s.Views <= 0) return R(new PangolinEndResponse { Result = -1, ViewDays = s.ViewDays, Voucher = p.PlayerData.Voucher });
+            s.Views--; // Views: 今日剩余广告次数
             if (!s.ViewedToday) { s.ViewedToday = true; s.ViewDays++; }
             p.PlayerData.SetVoucher(1);
             return R(new PangolinEndResponse { Result = 1, Views = s.Views, ViewDays = s.ViewDays, GetVoucher = 1, Voucher = p.PlayerData.Voucher, MovieTicket = s.CardEnd > DateTime.Now ? 1 : 0 });
@@ -364,7 +364,7 @@ namespace GameServer
             if (waiting.Count > 0)
             {
                 var books = waiting.SelectMany(x => x.Books).ToList();
-                开奖 = Enumerable.Range(0, 13).Select(_ => books[rd.Next(books.Count)]).ToArray();
+                开奖 = Enumerable.Range(0, 7).Select(_ => books[rd.Next(books.Count)]).ToArray(); // 20:00-20:06 每分钟一本 (CJGMiniPanel 7 格)
                 waiting.ForEach(x => x.Status = 2);
             }
             return R(开奖);
@@ -434,7 +434,7 @@ namespace GameServer
         public UnaryResult<long> ConvertDiamond(int score, int type)
         {
             var d = P.PlayerData;
-            d.SetDiamond(d.TotalScore);
+            d.SetDiamond(d.TotalScore * 1000L);
             d.TotalScore = 0;
             S(P).Score = 0;
             return R(d.Diamond);

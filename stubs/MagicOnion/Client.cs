@@ -97,7 +97,7 @@ namespace MagicOnion.Client
             => new UnaryResult<TResponse>(Invoke<TResponse>(new RequestContext(this, option, request, requestMethod)));
 
         static async Task<TResponse> Invoke<TResponse>(RequestContext context)
-            => await ((ResponseContext<TResponse>)await Next(context, 0)).ResponseAsync;
+            => await ((ResponseContext<TResponse>)await Next(context, 0).ConfigureAwait(false)).ResponseAsync.ConfigureAwait(false);
     }
 
     public static class MagicOnionClient

@@ -24,8 +24,8 @@ namespace MagicOnion
 
         public async Task Send(int id, string name, byte[] payload)
         {
-            await gate.WaitAsync();
-            try { await writer.WriteAsync(MessagePackSerializer.Serialize((id, name, payload), MessagePackSerializerOptions.Standard)); }
+            await gate.WaitAsync().ConfigureAwait(false);
+            try { await writer.WriteAsync(MessagePackSerializer.Serialize((id, name, payload), MessagePackSerializerOptions.Standard)).ConfigureAwait(false); }
             finally { gate.Release(); }
         }
     }
@@ -81,7 +81,7 @@ namespace MagicOnion.Client
         {
             try
             {
-                while (await stream.MoveNext(CancellationToken.None))
+                while (await stream.MoveNext(CancellationToken.None).ConfigureAwait(false))
                 {
                     var (id, name, payload) = HubConnection.Read(stream.Current);
                     if (id > 0 && pending.TryRemove(id, out var tcs)) tcs.TrySetResult(payload);

@@ -87,14 +87,14 @@ namespace MagicOnion
         public static async Task<byte[]> PackResult(Type returnType, object result, MessagePackSerializerOptions options)
         {
             var task = result as Task ?? (Task)returnType.GetProperty("ResponseAsync").GetValue(result);
-            await task;
+            await task.ConfigureAwait(false);
             if (!returnType.IsGenericType) return MessagePackSerializer.Serialize(Nil.Default, options);
             var value = typeof(Task<>).MakeGenericType(returnType.GetGenericArguments()[0]).GetProperty("Result").GetValue(task);
             return MessagePackSerializer.Serialize(returnType.GetGenericArguments()[0], value, options);
         }
 
         public static async Task<T> Decode<T>(Task<byte[]> bytes, MessagePackSerializerOptions options)
-            => MessagePackSerializer.Deserialize<T>(await bytes, options);
+            => MessagePackSerializer.Deserialize<T>(await bytes.ConfigureAwait(false), options);
 
         // 按 Task<T> / UnaryResult<T> 的返回类型把收到的字节解成结果
         public static object Result(Type returnType, Task<byte[]> bytes, MessagePackSerializerOptions options)

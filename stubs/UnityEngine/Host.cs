@@ -26,6 +26,7 @@ namespace UnityEngine
             EventSystem.current = null;
             Application.quitRequested = false;
             AudioSource.played.Clear(); Application.openedUrls.Clear();
+            Loop.UseContext(); // 调用的线程就是引擎主线程: await 的后续在帧里跑
         }
 
         public static void Frame() => Loop.Frame();

@@ -70,7 +70,7 @@ namespace UnityEngine
         {
             foreach (var r in roots.ToArray()) DestroyNow(r);
             roots.Clear(); active.Clear(); invokes.Clear(); coroutines.Clear(); destroys.Clear(); context.Clear();
-            Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.fixedTime = 0; Time.frameCount = 0;
+            Time.deltaTime = Time.unscaledDeltaTime = 0; // Time.time 同引擎一样自启动起只增不减 (游戏用它记冷却)
             Time.timeScale = 1; fixedAcc = 0; lastFrame = clock.Elapsed.TotalSeconds;
         }
 

@@ -18,6 +18,12 @@ public class StartTests
         Host.Toggle("Canvas/NetPanelLocal/agreeXY", true);
         Host.Frame();
         Assert.True(ok.interactable);                                            // Update
+        GameManager.Instance.ShowHUD("提示");
+        Host.Run(0.5f);
+        var hud = Host.Find("GameManager(Clone)/hudNode").transform.GetChild(0).gameObject;
+        Assert.Equal("提示", hud.GetComponentInChildren<HudComponent>().text.text);
+        Host.Run(2.2f);
+        Assert.False(hud);                                                       // HudComponent 的 Invoke 销毁了它
     }
 
     [Fact]
@@ -82,5 +88,27 @@ public class 账号Tests
         Assert.True(Host.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
         Assert.Equal(id, DF.playerData.UserID);
         Assert.Equal("小明", DF.playerData.Name);
+    }
+
+    [Fact]
+    public void 昵称为空时打开昵称面板并改名()
+    {
+        Play.开始();
+        Play.连服();
+        var id = Play.新账号();
+        Play.注册(id, "abc12345", "小明");
+        Play.服务器玩家(id).Nickname = "";
+        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
+        foreach (var i in new[] { 1, 3 }) Play.服务器玩家(id).TowersData[i].RoundTalent = 1000; // 射程够, 第一波很快打完
+        Play.登录(id, "abc12345");
+        Assert.True(Host.RunUntil(() => Host.Find("Canvas/NickNamePanel(Clone)") != null, 40)); // 一波结束时检查昵称
+        Host.Frame();
+        Host.Click("Canvas/NickNamePanel(Clone)/ok");                         // 空名字被拒
+        Host.Type("Canvas/NickNamePanel(Clone)/field", "大侠");
+        Host.Click("Canvas/NickNamePanel(Clone)/ok");
+        Assert.True(Host.RunUntil(() => DF.playerData.Name == "大侠", 5));
+        Assert.Equal("大侠", Play.服务器玩家(id).Nickname);
+        Host.Frame();
+        Assert.Null(Host.Find("Canvas/NickNamePanel(Clone)"));
     }
 }

@@ -42,7 +42,7 @@ namespace ChatApp.CilentCore
 
         //加注 从总分池中扣除
         public void 家住(int c注数) {
-            if (c注数 <= 0 || !ScrBigZhuanPan.Instance.总分池Bool(-c注数)) {
+            if (!ScrBigZhuanPan.Instance.总分池Bool(-c注数)) {
                 return;
             }
             ScrBigZhuanPan.Instance.总分池操作(-c注数);

@@ -359,7 +359,7 @@ public class ScrEnemyCreateCC : MonoBehaviour
 			}
 			break;
 		}
-		if (GameManager.Instance.加载场景中阀 || !DF.playerData.Guide || ((DF.GoBoos时期_准备阀 || DF.GoBoos时期阀) && c副本类型 != 1))
+		if (GameManager.Instance.加载场景中阀 || DF.playerData.Guide || ((DF.GoBoos时期_准备阀 || DF.GoBoos时期阀) && c副本类型 != 1))
 		{
 			yield break;
 		}

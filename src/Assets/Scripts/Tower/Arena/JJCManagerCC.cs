@@ -75,8 +75,8 @@ public class JJCManagerCC : MonoBehaviour
     {
         比赛结束阀 = true;
         DF.PVPOver = true;
-        GameManager.Instance.ShowHUD(isWin ? "竞技场 胜利" : "竞技场 失败");
         await NetManager.Instance.GameService.Battle(DF.enemyData.UserID, isWin);
+        GameManager.Instance.UpdateGameData();
         GameManager.Instance.BackGameScence();
     }
 

@@ -60,6 +60,7 @@ public class StudySkillPanelXHQ : MonoBehaviour
         apGroup.SetActive(资质道具);
         useBtn.gameObject.SetActive(资质道具);
         CheckStudyPanelInfo();
+        UpdateStudyPanelZz(PropertiesPanele.Instance.townerData);
     }
 
     public void CheckStudyPanelInfo()

@@ -1,0 +1,78 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class 活动Tests
+{
+    const string 面板 = "Canvas/ActivityPanel(Clone)/";
+
+    static void 打开(string 页签 = null)
+    {
+        Host.Click("Canvas/ScrUILeftPanle/Activity_Btn");
+        Host.Run(1f);
+        if (页签 != null) Host.Toggle(面板 + "tabs/" + 页签, true);
+        Host.Run(1f);
+    }
+
+    [Fact]
+    public void 买活动商品花魔石_不能超过限购()
+    {
+        var id = 商店Play.进主场景(p => p.PlayerData.Diamond = 1000);
+        var d = Play.服务器玩家(id).PlayerData;
+        打开();
+        const string 详情 = 面板 + "npTimeACNode/tipInfo/";
+        Host.Toggle(面板 + "npTimeACNode/npTimeACSP/actInfo_iteam(Clone)/Select", true); // 单价 100, 限购 5
+        Host.Run(0.5f);
+        for (int i = 0; i < 3; i++) Host.Click(详情 + "addBtn");
+        Host.Click(详情 + "buyBtn");
+        商店Play.确定();
+        Assert.Equal((700L, 3), (d.Diamond, d.ItemCount(500031)));
+        Assert.Equal((700L, 3), (DF.playerData.Diamond, DF.bpItemDataDic[500031].count));
+        Assert.False(Host.Find(详情 + "addBtn").GetComponent<Button>().interactable);
+
+        Host.Run(2f);
+        Host.Click(详情 + "buyBtn"); // 数量仍是 3, 只剩 2 次
+        商店Play.确定();
+        Assert.Equal("已达购买上限", 商店Play.HUD());
+        Assert.Equal((700L, 3), (d.Diamond, d.ItemCount(500031)));
+    }
+
+    [Fact]
+    public void 萌新礼包领一次_再领被拒()
+    {
+        var id = 商店Play.进主场景(p => { });
+        var d = Play.服务器玩家(id).PlayerData;
+        打开("newPlayerToggle");
+        const string 按钮 = 面板 + "npDataACNode/npDataACSP/np0/getBtn";
+        Assert.False(Host.Find(面板 + "npDataACNode/npDataACSP/np1/getBtn").GetComponent<Button>().interactable); // 第二天的
+        Host.Click(按钮);
+        Host.Run(1f);
+        Assert.Equal(1, d.ItemCount(500011));
+        Assert.Equal(1, DF.bpItemDataDic[500011].count);
+        Assert.False(Host.Find(按钮).GetComponent<Button>().interactable);
+
+        DF._MoeSinRewardedList.Remove(1); // 别处已领过, 本机状态还没更新
+        ActivityPanel.Instance.UpdateInfoData();
+        Host.Run(2f);
+        Host.Click(按钮);
+        Host.Run(1f);
+        Assert.Equal(TextDataManger.Instance.LocalLanguageDesc(428), 商店Play.HUD());
+        Assert.Equal(1, d.ItemCount(500011));
+    }
+
+    [Fact]
+    public void 成长礼包领普通档_将军令档未开通不可领()
+    {
+        var id = 商店Play.进主场景(p => { });
+        var d = Play.服务器玩家(id).PlayerData;
+        打开("grownToggle");
+        const string 节点 = 面板 + "JJLGiftACNode/";
+        Assert.False(Host.Find(节点 + "jjlDownNode/down0").GetComponent<Button>().interactable);
+        Assert.False(Host.Find(节点 + "jjlUpNode/up1").GetComponent<Button>().interactable); // 第 2 层还没到
+        Host.Click(节点 + "jjlUpNode/up0");
+        Host.Run(1f);
+        Assert.Equal(1, d.ItemCount(500011));
+        Assert.Equal("已领取", Host.Find(节点 + "jjlUpNode/up0/Text").GetComponent<Text>().text);
+        Assert.False(Host.Find(节点 + "jjlUpNode/up0").GetComponent<Button>().interactable);
+    }
+}

@@ -1,0 +1,102 @@
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading.Tasks;
+using ChatApp.Shared;
+using Grpc.Core;
+using MagicOnion.Client;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// 聊天与广播 (#8): ChatPanel 发送要喇叭, 收别的玩家的聊天和广播
+public class 聊天Tests
+{
+    const string 面板 = "GameManager(Clone)/ChatPanel/";
+
+    // 第二个客户端: 另一个玩家直接连聊天 Hub, 收到的都记下
+    class 对方 : IChatHubReceiver
+    {
+        public IChatHub Hub;
+        public readonly ConcurrentQueue<MessageResponse> 收到 = new ConcurrentQueue<MessageResponse>();
+        public 对方(string 昵称)
+        {
+            var id = Play.新账号();
+            GameServer.Store.Players[id] = new Player(id, "abc12345", 昵称, "TapTap");
+            GameServer.Store.Players[id].PlayerData.DicHandling(500071, 9);
+            Task.Run(() =>                                                  // 不带引擎主线程的同步上下文
+            {
+                Hub = StreamingHubClient.Connect<IChatHub, IChatHubReceiver>(new Channel("127.0.0.1", 6666, ChannelCredentials.Insecure), this);
+                return Hub.JoinAsync(id);
+            }).Wait();
+        }
+        public void OnJoin(string userName) { }
+        public void OnLeave(string userName) { }
+        public void OnSendMessage(MessageResponse m) => 收到.Enqueue(m);
+        public void OnBroadcast(BroadcastResponse b) { }
+    }
+
+    static string 进主场景(int 小喇叭)
+    {
+        Play.开始();
+        Play.连服();
+        var id = Play.新账号();
+        Play.注册(id, "abc12345", "小明");
+        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
+        Play.服务器玩家(id).PlayerData.DicHandling(500071, 小喇叭);
+        Play.登录(id, "abc12345");
+        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
+        Host.Run(1f);
+        return id;
+    }
+
+    static string 提示() => GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().LastOrDefault()?.Str;
+
+    [Fact]
+    public void 用小喇叭发言_对方收到_对方发言进列表()
+    {
+        var id = 进主场景(1);
+        var 红 = new 对方("小红");
+        Host.Type(面板 + "inputField", "大家好");
+        Host.Click(面板 + "sendBtn");
+        Assert.True(Host.RunUntil(() => 红.收到.Any(m => m.Message == "大家好" && m.Nickname == "小明" && m.Type == 1), 5));
+        Assert.False(DF.bpItemDataDic.ContainsKey(500071));
+        Assert.Equal(0, Play.服务器玩家(id).PlayerData.ItemCount(500071));
+        Assert.True(Host.RunUntil(() => 提示() == "聊天发送成功", 2));
+        Assert.False(Host.Find(面板 + "sendBtn").GetComponent<UnityEngine.UI.Button>().interactable);   // 12 秒冷却
+
+        Assert.Equal(1, 红.Hub.SendMessageAsync("你好", 1).Result);
+        Assert.True(Host.RunUntil(() => ChatPanel.Instance.InterMessageList.Count == 2, 5));
+        Assert.Equal(2, ChatPanel.Instance.loopScrollRect.totalCount);
+        Assert.Equal(1, ChatPanel.Instance.loopScrollRect.firstItem);                                // 滚到最后一条
+    }
+
+    [Fact]
+    public void 没有喇叭不发送()
+    {
+        进主场景(0);
+        var 红 = new 对方("小红");
+        Host.Type(面板 + "inputField", "大家好");
+        Host.Click(面板 + "sendBtn");
+        Host.Run(1f);
+        Assert.Equal("401", 提示());
+        Assert.Contains("提示_异常提示时_背包不足道具不足等", Host.Played);
+        Assert.DoesNotContain(红.收到, m => m.Message == "大家好");
+        Assert.Equal("大家好", Host.Find(面板 + "inputField").GetComponent<UnityEngine.UI.InputField>().text);
+    }
+
+    [Fact]
+    public void 广播进系统消息和跑马灯_全服喊话按钮发给别人()
+    {
+        进主场景(0);
+        var 红 = new 对方("小红");
+        红.Hub.SendBroadcast(2, 3000).Wait();                              // 大转盘得分
+        Assert.True(Host.RunUntil(() => ChatPanel.Instance.SystemMessageList.Count > 0, 5));
+        Host.Frame();
+        Assert.True(ChatPanel.Instance.broadcastPanel.activeSelf);
+        Assert.Contains("小红", ChatPanel.Instance.txtRectTransform.GetComponent<UnityEngine.UI.Text>().text);
+
+        GameManager.Instance.全服广播公告Text.text = "开服啦";
+        Host.Click("GameManager(Clone)/全服广播公告Btn");
+        Assert.True(Host.RunUntil(() => 红.收到.Any(m => m.Type == 3 && m.Nickname == "小明" && m.Message.Contains("开服啦")), 5));
+    }
+}
