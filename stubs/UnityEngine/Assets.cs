@@ -107,7 +107,7 @@ namespace UnityEngine
                     N("UIManageCC", "UIManageCC").Set("UIManageCC.CanvasGameo", R("Canvas")),
                     N("ScrUILeftPanle", "ScrUILeftPanle",
                         N("CjgMiniBtn", "Button", N("CJGMiniPanel", "CJGMiniPanel", N("main", "", N("node0", "CJGMiniSample")), N("sample", "", X(6, "node", "CJGMiniSample")))
-                            .Set("CJGMiniPanel.main", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/main")).Set("CJGMiniPanel.sample", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/sample"))).Off()) // 藏经阁 (#13): 20:00-20:10 的小面板
+                            .Set("CJGMiniPanel.main", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/main")).Set("CJGMiniPanel.sample", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/sample"))).Off()) // 藏经阁: 20:00-20:10 的小面板
                         .Set("ScrUILeftPanle.Tr伤害统计面板", S(4)).Set("ScrUILeftPanle.CjgMiniBtn", R("Canvas/ScrUILeftPanle/CjgMiniBtn")),
                     N("ScrUIRightPanle", "ScrUIRightPanle", N("AptitudePanel", "AptitudePanel"))
                         .Set("ScrUIRightPanle.AptitudePanel", R("Canvas/ScrUIRightPanle/AptitudePanel")).Set("ScrUIRightPanle.HpCur_Image_z", S(4)),
@@ -133,7 +133,7 @@ namespace UnityEngine
                 N("BtnGroupTransformContoller", "BtnGroupTransformContoller"),
                 N("MaskController", "MaskController"),
             },
-            // 竞技场 PVP_Panel_cc (#9)
+            // 竞技场 PVP_Panel_cc
             ["PVP_Panel_cc"] = new[]
             {
                 N("Main Camera", "Camera").Tag("MainCamera"),
@@ -145,14 +145,14 @@ namespace UnityEngine
                     .Set("JJCManagerCC.eTr_z", new[] { R("JJCManagerCC/E_SunTower_"), R("JJCManagerCC/E_MagicTower_"), R("JJCManagerCC/E_ArrowTower_"), R("JJCManagerCC/E_CannonTower_") }),
                 N("ScrPoolManger", "ScrPoolManger"),
             },
-            // 心魔之路 (#14)
+            // 心魔之路
             ["心魔之路"] = new[]
             {
                 N("Main Camera", "Camera").Tag("MainCamera"),
                 N("Canvas", "Canvas",
                     N("ScrBigZhuanPan", "ScrBigZhuanPan").Set("ScrBigZhuanPan.大小_奔跑图集", S(1)).Set("ScrBigZhuanPan.大小_攻击图集", S(1))),
             },
-            // 绿圈 FB_xunhuanquancc, FB_xunhuanquanLocal (#15)
+            // 绿圈 FB_xunhuanquancc, FB_xunhuanquanLocal
             ["FB_xunhuanquancc"] = 绿圈("XHQManage"),
             ["FB_xunhuanquanLocal"] = 绿圈("XHQManage XHQManageLocal"),
         };
@@ -165,10 +165,14 @@ namespace UnityEngine
                 N("ChatPanel", "ChatPanel ChatText", N("towerMiniInfo", "TowerMiniInfo"))
                     .Set("ChatPanel.hornBtns", S(3)).Set("ChatPanel.labelBtns", S(4)).Set("ChatPanel.showTowerBtns", S(4)).Set("ChatPanel.panels", S(4))
                     .Set("ChatPanel.towerMiniInfo", R("GameManager/ChatPanel/towerMiniInfo")),
-                N("AudioManager", "AudioManager")),
+                N("AudioManager", "AudioManager"),
+                N("noticeboard", "", N("noticeboardText_smo", "Text"), N("noticeboardText_big", "Text"), N("closeBtn", "Button"), N("oKBtn", "Button"), N("noBtn", "Button")).Off())
+                .Set("GameManager.noticeboard", R("GameManager/noticeboard")).Set("GameManager.noticeboardText_smo", R("GameManager/noticeboard/noticeboardText_smo"))
+                .Set("GameManager.noticeboardText_big", R("GameManager/noticeboard/noticeboardText_big")).Set("GameManager.closeBtn", R("GameManager/noticeboard/closeBtn"))
+                .Set("GameManager.oKBtn", R("GameManager/noticeboard/oKBtn")).Set("GameManager.noBtn", R("GameManager/noticeboard/noBtn")),
             ["GameManager.hud"] = N("hud", "", N("text", "HudComponent")),
             ["GameManager.skillBook"] = N("skillBook", "SkillBookForAwardPanel", N("IsSelect", "Toggle")),
-            // 主场景: 波次, Boss, 塔面板 (#6)
+            // 主场景: 波次, Boss, 塔面板
             ["Prefabs/WKz_1民兵"] = 兵("WKz_1民兵"),
             ["Prefabs/WKz_2长枪"] = 兵("WKz_2长枪"),
             ["Prefabs/WKz_3弓箭"] = 兵("WKz_3弓箭"),
@@ -186,7 +190,7 @@ namespace UnityEngine
             ["Prefabs/ChatBoxText"] = N("ChatBoxText", "FloatingText"),
             ["Prefabs/eff_jian_re"] = N("eff_jian_re", "ScrEffjianCC").Set("ScrEffjianCC.弓箭类型的数组", S(3)),
             ["UIPanel/GoBossPanel"] = N("GoBossPanel", "ScrUITanChuangPanle"),
-            // 背包, 道具, 学技能 (#7)
+            // 背包, 道具, 学技能
             ["UIPanel/BackPackSys"] = N("BackPackSys", "BackpackSysteam",
                 N("tipNode", "ToggleGroup", new[] { "iteam", "common", "advanced", "top" }.Select(n => N(n, "Toggle").Set("Toggle.group", R("BackPackSys/tipNode"))).ToArray()),
                 N("objpanel", "", X(18, "skill", "SkillBook")))
@@ -197,12 +201,12 @@ namespace UnityEngine
                 N("apGroup", "ToggleGroup", new[] { "hp", "att", "fireRate", "range" }.Select((n, i) => N(n, "SelectTrAPT Toggle").Set("SelectTrAPT.code", i + 1)
                     .Set("SelectTrAPT.select", R("StudySkillPanel/apGroup/" + n)).Set("Toggle.group", R("StudySkillPanel/apGroup"))).ToArray()))
                 .Set("StudySkillPanel.apGroup", R("StudySkillPanel/apGroup")),
-            // 聊天 (#8) 与 设置 (#16)
+            // 聊天 与 设置
             ["UIPanel/SetPanel"] = N("SetPanel", "SetPanel",
                 new[] { "qualityImages:hightQuality centerQuality lowQuality", "chartlet:hightchartlet centerchartlet lowchartlet", "enemyNumLv:top hight center low" }
                     .Select(g => g.Split(':')).Select(g => N(g[0], "ToggleGroup", g[1].Split(' ').Select(n => N(n, "Toggle").Set("Toggle.group", R("SetPanel/" + g[0]))).ToArray())).ToArray())
                 .Set("SetPanel.qualityImages", R("SetPanel/qualityImages")).Set("SetPanel.chartlet", R("SetPanel/chartlet")).Set("SetPanel.enemyNumLv", R("SetPanel/enemyNumLv")),
-            // 排行与竞技场 (#9)
+            // 排行与竞技场
             ["UIPanel/RankingPanel"] = N("RankingPanel", "RankingPanel",
                 N("rankInfo", "", X(5, "row", "RankingPanel_PlayerInfo")), N("userInfo", "RankingPanel_userfulInfo"), N("tabs", "ToggleGroup"),
                 N("jjc_Tog", "Toggle").Set("Toggle.group", R("RankingPanel/tabs")).Set("Toggle.isOn", true),
@@ -213,7 +217,7 @@ namespace UnityEngine
                 .Set("JJCPanel.enemyGroup", R("JJCPanel/enemyGroup")).Set("JJCPanel.playerInfo", R("JJCPanel/playerInfo")),
             ["Prefabs/eff_jian_re_2"] = N("eff_jian_re_2", "ScrEffjianCC_2", N("eff_jian", "Animator")),
             ["Prefabs/FloatingText"] = N("FloatingText", "FloatingText"),
-            // 交易行 (#10) 与 藏经阁 (#13)
+            // 交易行 与 藏经阁
             ["UIPanel/MarketPanel"] = N("MarketPanel", "MarketPanelPageVersion",
                 N("markertNode_ShowPanel", "", X(7, "iteam", "Toggle MarketIteam")),
                 N("backpackNode_ShowPanel", "", X(18, "book", "SkillbookForMarketBackPack")),
@@ -230,7 +234,7 @@ namespace UnityEngine
                 .Set("MyCJGSample.node", R("cjgSample/bg/node")).Set("MyCJGSample.bpNode", R("cjgSample/SelectNode"))
                 .Set("MyCJGSample.bpShowNode", R("cjgSample/SelectNode/bpShowNode")),
             ["MyCJGSample.sample_Object"] = N("bpIcon", "CjgMySampleBPIcon Toggle").Set("CjgMySampleBPIcon.toggle", R("bpIcon")),
-            // 商店 (#11) 与 活动 (#12)
+            // 商店 与 活动
             // UIPanel/ShopPanel 挂 ShopPanel 与 NewShopPanel: 商店由 NewShopPanel 承担, 调用方打开后即用 NewShopPanel.Instance
             ["UIPanel/ShopPanel"] = N("ShopPanel", "ShopPanel NewShopPanel",
                 N("payPanel", "", X(6, "pay", "PaySample").Select((n, i) => n.Set("PaySample.index", (i + 1).ToString())).ToArray()),
@@ -266,9 +270,9 @@ namespace UnityEngine
                 .Set("ActivityPanel.CZGiftACNode", R("ActivityPanel/CZGiftACNode")).Set("ActivityPanel.CzACSP", R("ActivityPanel/CZGiftACNode/CzACSP")),
             ["ActivityPanel.actInfo_iteam"] = N("actInfo_iteam", "ActivityIteam"),
             ["ActivityPanel.actiInfo_LC"] = N("actiInfo_LC", "activityLCInfo"),
-            // 心魔之路 (#14)
+            // 心魔之路
             ["ScrBigZhuanPan.tuScrTu"] = N("ItemJf", "ScrTu"),
-            // 副本与绿圈 (#15)
+            // 副本与绿圈
             ["FubenPanel.muo"] = N("muo", "FuBenIconInfo").Set("FuBenIconInfo._type", "心魔之路"),
             ["FubenPanel.cjg"] = N("cjg", "FuBenIconInfo").Set("FuBenIconInfo._type", "藏经阁"),
             ["FubenPanel.xhq"] = N("xhq", "FuBenIconInfo").Set("FuBenIconInfo._type", "绿圈"),

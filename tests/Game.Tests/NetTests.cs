@@ -54,7 +54,7 @@ public class NetTests
         var id = Play.进主场景();
         Play.服务器玩家(id).IsAdmin = true;
         GameManager.Instance.OpenMessageBox("禁言", 40, 1, "禁言面板", evil);
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => Play.服务器玩家(evil).IsForbiddenChat, 5));
 
         GameManager.Instance.FreezeAC(0.1f);

@@ -29,7 +29,7 @@ public static class Play
 
     public static string 新账号() => "tester" + Environment.ProcessId % 1000 + "x" + ++账号计数;
 
-    public static string 消息框() => (Host.Find("GameManager(Clone)/noticeboardText_big") ?? Host.Find("GameManager(Clone)/noticeboardText_smo"))?.GetComponent<UnityEngine.UI.Text>().text;
+    public static string 消息框() => (Host.Find("GameManager(Clone)/noticeboard/noticeboardText_big") ?? Host.Find("GameManager(Clone)/noticeboard/noticeboardText_smo"))?.GetComponent<UnityEngine.UI.Text>().text;
 
     // 选服务器, 连上并校验版本
     public static void 连服()
@@ -59,14 +59,15 @@ public static class Play
 
     public static ChatApp.Shared.Player 服务器玩家(string id) => GameServer.Store.Players[id];
 
-    // 从头到主场景: 新账号注册, 登录; 默认跳过新手引导 (服务器上记为已引导)
-    public static string 进主场景(string name = "小明", bool 新手引导 = false)
+    // 从头到主场景: 新账号注册, 登录前在服务器上安排玩家, 登录; 默认跳过新手引导 (服务器上记为已引导)
+    public static string 进主场景(string name = "小明", bool 新手引导 = false, Action<ChatApp.Shared.Player> 安排 = null)
     {
         开始();
         连服();
         var id = 新账号();
         注册(id, "abc12345", name);
         服务器玩家(id).PlayerData.IsNeedGuide = 新手引导;
+        安排?.Invoke(服务器玩家(id));
         登录(id, "abc12345");
         Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
         Host.Run(1f);

@@ -11,18 +11,11 @@ public class 主场景Tests
     // 登录前在服务器上安排玩家; 强塔: 魔法塔与大炮塔射程覆盖出兵点, 魔法塔攻速快
     static string 进主场景(Action<ChatApp.Shared.Player> 安排 = null, bool 强塔 = true)
     {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        var p = Play.服务器玩家(id);
-        p.PlayerData.IsNeedGuide = false;
-        if (强塔) foreach (var i in new[] { 1, 3 }) { p.TowersData[i].RoundTalent = 1000; p.TowersData[i].SpeedTalent *= 50; }
-        安排?.Invoke(p);
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
-        Host.Run(1f);
-        return id;
+        return Play.进主场景(安排: p =>
+        {
+            if (强塔) foreach (var i in new[] { 1, 3 }) { p.TowersData[i].RoundTalent = 1000; p.TowersData[i].SpeedTalent *= 50; }
+            安排?.Invoke(p);
+        });
     }
 
     static string 路径(Component c) => c.transform.parent ? 路径(c.transform.parent) + "/" + c.name : c.name;

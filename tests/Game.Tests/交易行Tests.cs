@@ -11,18 +11,8 @@ public class 交易行Tests
     // 新账号带着钻石和书 (服务器上先放好) 进主场景
     internal static ChatApp.Shared.PlayerData 进主场景(long 钻石, params int[] 书)
     {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        var d = Play.服务器玩家(id).PlayerData;
-        d.IsNeedGuide = false;
-        d.Diamond = 钻石;
-        foreach (var b in 书) d.DicHandling(b);
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
-        Host.Run(1f);
-        return d;
+        var id = Play.进主场景(安排: p => { p.PlayerData.Diamond = 钻石; foreach (var b in 书) p.PlayerData.DicHandling(b); });
+        return Play.服务器玩家(id).PlayerData;
     }
 
     static void 打开交易行()
@@ -46,7 +36,7 @@ public class 交易行Tests
         Host.Click(面板 + "addCount");
         Assert.Equal("400", 文字("price"));
         Host.Click(面板 + "buyOrSaleBtn");
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => DF.bpItemDataDic.ContainsKey(100011), 5));
         Assert.Equal((2, 2, 600L, 600L), (d.ItemCount(100011), DF.bpItemDataDic[100011].count, d.Diamond, DF.playerData.Diamond));
 
@@ -55,7 +45,7 @@ public class 交易行Tests
         Host.Toggle(面板 + "backpackNode_ShowPanel/book0/select", true); // 10031
         Assert.True(Host.RunUntil(() => 文字("price") == "170", 5)); // 此页行情没有它: SinglePrice 取价, 卖价八五折
         Host.Click(面板 + "buyOrSaleBtn");
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => !DF.bpItemDataDic.ContainsKey(100031), 5));
         Assert.Equal((0, 770L, 770L), (d.ItemCount(100031), d.Diamond, DF.playerData.Diamond));
         Assert.Equal("2", 文字("backpackNode_ShowPanel/book0/num"));
@@ -63,7 +53,7 @@ public class 交易行Tests
         Host.Click(面板 + "SaleGroupBtn"); // 批量出售: 每 500 毫秒卖一批
         Host.Toggle(面板 + "backpackNode_ShowPanel/book0/groupSelect", true);
         Host.Click(面板 + "buyOrSaleBtn");
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => !DF.bpItemDataDic.ContainsKey(100011), 5));
         Assert.Equal((0, 1110L, 1110L), (d.ItemCount(100011), d.Diamond, DF.playerData.Diamond));
     }
@@ -87,7 +77,7 @@ public class 交易行Tests
         Host.Toggle(面板 + "markertNode_ShowPanel/iteam1", true); // 10131, 200
         Host.Frame();
         Host.Click(面板 + "buyOrSaleBtn");
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => DF.BlackIteamList.Contains(100131), 5));
         Assert.Equal("1610131" + "17", Play.消息框());
         Assert.Equal((100, 250L, 0), (d.Diamond, DF.playerData.Diamond, d.ItemCount(100131)));

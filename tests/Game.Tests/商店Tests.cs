@@ -8,25 +8,13 @@ using Xunit;
 // 商店与活动测试的共用: 登录前在服务器上安排玩家数据; 最近的 HUD 提示
 public static class 商店Play
 {
-    public static string 进主场景(Action<ChatApp.Shared.Player> 安排)
-    {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
-        安排(Play.服务器玩家(id));
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
-        Host.Run(1f);
-        return id;
-    }
+    public static string 进主场景(Action<ChatApp.Shared.Player> 安排) => Play.进主场景(安排: 安排);
 
     public static string HUD() => Host.Find("GameManager(Clone)/hudNode")?.GetComponentsInChildren<HudComponent>().LastOrDefault()?.Str;
 
     public static void 确定()
     {
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Host.Run(1f);
     }
 }

@@ -60,15 +60,8 @@ public class 排行竞技Tests
     [Fact]
     public void 竞技场挑战_对手全灭_胜负报给服务器()
     {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
+        var id = Play.进主场景(安排: p => { foreach (var t in p.TowersData) { t.AtkPoints = 1000; t.SpeedPoints = 100; } }); // 出手快又狠, 战斗短
         var 我 = Play.服务器玩家(id);
-        我.PlayerData.IsNeedGuide = false;
-        foreach (var t in 我.TowersData) { t.AtkPoints = 1000; t.SpeedPoints = 100; } // 出手快又狠, 战斗短
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
         var 对手 = new Player("jjc对手", "abc12345", "对手", "");
         只留(id, new[] { 对手 }, () =>
         {

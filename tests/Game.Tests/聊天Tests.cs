@@ -35,19 +35,7 @@ public class 聊天Tests
         public void OnBroadcast(BroadcastResponse b) { }
     }
 
-    static string 进主场景(int 小喇叭)
-    {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
-        Play.服务器玩家(id).PlayerData.DicHandling(500071, 小喇叭);
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
-        Host.Run(1f);
-        return id;
-    }
+    static string 进主场景(int 小喇叭) => Play.进主场景(安排: p => p.PlayerData.DicHandling(500071, 小喇叭));
 
     static string 提示() => GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().LastOrDefault()?.Str;
 

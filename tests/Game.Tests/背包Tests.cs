@@ -15,18 +15,11 @@ public class 背包Tests
     // 服务器上先摆好玩家 (道具, 塔), 再登录进主场景
     static Player 进主场景(Action<Player> 布置, params int[] 道具和数量)
     {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        var p = Play.服务器玩家(id);
-        p.PlayerData.IsNeedGuide = false;
-        for (int i = 0; i < 道具和数量.Length; i += 2) p.PlayerData.DicHandling(道具和数量[i], 道具和数量[i + 1]);
-        布置?.Invoke(p);
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
-        Host.Run(1f);
-        return p;
+        return Play.服务器玩家(Play.进主场景(安排: p =>
+        {
+            for (int i = 0; i < 道具和数量.Length; i += 2) p.PlayerData.DicHandling(道具和数量[i], 道具和数量[i + 1]);
+            布置?.Invoke(p);
+        }));
     }
 
     static void 打开背包()
@@ -167,7 +160,7 @@ public class 背包Tests
         用(500001);
         Assert.Equal(文字(335), Play.消息框());
         Assert.Equal(1, p.PlayerData.ItemCount(500001));
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Host.Run(1f);
         Assert.True(用完了(p, 500001));
         Assert.Equal(p.TowersData[0].HpTalent, DF.playerData.ZzTrList[0].Hp);

@@ -44,7 +44,7 @@ public class 藏经阁Tests
         Assert.Equal(BtnType.Sure, DF.myCJGSamples[0].btnType);
         按(组 + "sureBtn");
         Assert.Contains("10013", Play.消息框());
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.True(Host.RunUntil(() => d.ItemCount(书[0]) == 0 && DF.cjgNum == 0, 5));
         Host.Run(0.5f);
     }

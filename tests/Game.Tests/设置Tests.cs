@@ -30,7 +30,7 @@ public class 设置Tests
         Host.Toggle(面板 + "qualityImages/hightQuality", true);
         Host.Toggle(面板 + "enemyNumLv/low", true);                    // 先问 "同屏小兵数量", 确定后重进场景
         Assert.Equal(3, DF.Eff_小兵数量);
-        Host.Click("GameManager(Clone)/oKBtn");
+        Host.Click("GameManager(Clone)/noticeboard/oKBtn");
         Assert.Equal(1, PlayerPrefs.GetInt("EnemyNumLevel"));
         DF.Eff_伤害文字_阀 = false; DF.刘海偏移开关 = true; DF.Eff_小兵数量 = 3;
         var 旧 = QualityAndChartletManger.Instance;
