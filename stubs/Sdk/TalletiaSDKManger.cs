@@ -1,7 +1,5 @@
 // Stand-in for the Talletia sign-in/ad SDK: nobody is signed in unless a test calls SignIn; ads are always ready and report "watched" to AdsManager.
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using UnityEngine;
 
 public class TalletiaSDKManger
@@ -16,12 +14,6 @@ public class TalletiaSDKManger
         signedInUserId = userId;
     }
 
-    // the signature the SDK gives with a login; the game-server stand-in checks it with the same function
-    public static string Sign(string userId, string timestamp)
-    {
-        return Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(userId + "|" + timestamp)));
-    }
-
     public void LoginIn()
     {
         if (signedInUserId == null)
@@ -29,7 +21,7 @@ public class TalletiaSDKManger
             return;
         }
         string timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-        GameManager.Instance.OnLeChenLogin(1, 0, Sign(signedInUserId, timestamp), timestamp, signedInUserId);
+        GameManager.Instance.OnLeChenLogin(1, 0, string.Empty, timestamp, signedInUserId); // the gateway stand-in refuses SDK logins
     }
 
     public void LoadInfo(LoadType type)
