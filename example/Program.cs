@@ -14,7 +14,7 @@ class Program
         var server = GameServer.Server.Start();
         var commands = new BlockingCollection<string>();
         new Thread(() => { string l; while ((l = Console.ReadLine()) != null) commands.Add(l); commands.CompleteAdding(); }) { IsBackground = true }.Start();
-        Console.WriteLine("命令: click 路径 | toggle 路径 on|off | type 路径 文字 | select 路径 序号 | key 键 | wait 秒 | tree | quit");
+        Console.WriteLine("命令: click 路径 | toggle 路径 on|off | type 路径 文字 | select 路径 序号 | key 键 | wait 秒 | scene 场景名 | tree | quit");
         SceneManager.LoadScene("Start_ATM_local");
         Host.Run(1f);
         while (true)
@@ -34,6 +34,7 @@ class Program
                     case "select": Host.Select(p[1], int.Parse(p[2])); break;
                     case "key": Host.Key(Enum.Parse<KeyCode>(p[1])); break;
                     case "wait": Host.Run(float.Parse(p[1])); break;
+                    case "scene": SceneManager.LoadScene(p[1]); break;
                     case "tree": Console.WriteLine(Host.Tree()); break;
                     default: Console.WriteLine("不认识的命令: " + p[0]); break;
                 }

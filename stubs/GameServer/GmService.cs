@@ -27,7 +27,7 @@ namespace GameServer
         public UnaryResult<bool> SetRedemptionCode(string platform, bool isActive)
         {
             GameService.RedemptionPlatforms[platform] = isActive;
-            return UnaryResult.FromResult(true);
+            return new GameService().GetRedemptionCode(platform); // 答此后游戏服务的回答
         }
     }
 

@@ -22,6 +22,8 @@ namespace UnityEngine
         public Node Off() { Active = false; return this; }
         public Node Tag(string tag) { TagName = tag; return this; }
         public Node Set(string typeDotField, object value) { Values[typeDotField] = value; return this; }
+        // 检视面板给按钮连的持久监听: 点击时调用 target 物体上的 "组件.方法"
+        public Node OnClick(string target, string typeDotMethod) => Set("Button.onClick", (new NodeRef(target), typeDotMethod));
     }
     public sealed class NodeRef { public readonly string Path; public NodeRef(string path) { Path = path; } }
     public sealed class PrefabRef { public readonly string Key; public PrefabRef(string key) { Key = key; } }
@@ -155,6 +157,14 @@ namespace UnityEngine
             // 绿圈 FB_xunhuanquancc, FB_xunhuanquanLocal
             ["FB_xunhuanquancc"] = 绿圈("XHQManage"),
             ["FB_xunhuanquanLocal"] = 绿圈("XHQManage XHQManageLocal"),
+            // GM 工具: SpecialGMTool, 与 GM 的每个公开方法一个按钮
+            ["GM"] = new[]
+            {
+                N("Canvas", "Canvas",
+                    N("SpecialGMTool", "SpecialGMTool"),
+                    N("GM", "GM", new[] { "SaveAllPlayers", "SaveAllTrades", "SaveServerData", "GetNationalConsumptionValue", "OpenRedemptionCode", "CloseRedemptionCode" }
+                        .Select(m => N(m, "Button").OnClick("Canvas/GM", "GM." + m)).ToArray())),
+            },
         };
 
         // 预制体键 (Resources 路径, 或 "类名.字段") => 节点树

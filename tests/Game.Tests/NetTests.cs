@@ -1,20 +1,14 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
 // 网络: 往返, GM 工具, 禁言, 反外挂冻结, 退出
 public class NetTests
 {
-    static string 日志(Action a)
-    {
-        var old = Console.Out; var log = new StringWriter();
-        Console.SetOut(log);
-        try { a(); } finally { Console.SetOut(old); }
-        return log.ToString();
-    }
-
     [Fact]
     public void 登录后游戏服务按上下文找到玩家()
     {
@@ -29,22 +23,32 @@ public class NetTests
     public void GM工具的调用都由服务器回答()
     {
         Play.开始();
-        var log = 日志(() =>
-        {
-            var gm = new GameObject("GM").AddComponent<GM>();
-            Host.Frame();
-            gm.SaveAllPlayers(); gm.SaveAllTrades(); gm.SaveServerData(); gm.GetNationalConsumptionValue(); gm.OpenRedemptionCode();
-            Host.Run(1f);
-        });
-        Assert.Contains("SaveAllPlayers : " + GameServer.Store.Players.Count, log);
-        Assert.Contains("SaveAllTrades : 1", log);
-        Assert.Contains("全民消耗值:", log);
-        Assert.Contains("激活码: True", log);
-
-        var tool = new GameObject("SpecialGMTool").AddComponent<SpecialGMTool>();
+        Play.连服();
+        var id = Play.新账号();
+        Play.注册(id, "abc12345", "小明");
+        Play.服务器玩家(id).PlayerData.AllCostVoucher += 30;             // 这个玩家花过 30 兑换券
+        SceneManager.LoadScene("GM");
         Host.Frame();
-        Host.Click("SpecialGMTool/connectBtn");
-        Assert.True(Host.RunUntil(() => tool.hudText.text.Contains("83"), 5));
+        var tool = Host.Find("Canvas/SpecialGMTool").GetComponent<SpecialGMTool>();
+        Host.Click("Canvas/SpecialGMTool/connectBtn");
+        Assert.True(Host.RunUntil(() => tool.hudText.text.Contains("版本号：" + GameServer.GatewayService.Version), 5));
+        Host.Click("Canvas/SpecialGMTool/getVersionBtn");
+        Assert.True(Host.RunUntil(() => tool.versionInputField.text == GameServer.GatewayService.Version.ToString(), 5));
+
+        var old = Console.Out; var log = new StringWriter();
+        Console.SetOut(log);
+        bool 答(string 按钮, string 回答) { Host.Click("Canvas/GM/" + 按钮); return Host.RunUntil(() => log.ToString().Contains(回答), 5); }
+        bool 激活码() => new GameServer.GameService().GetRedemptionCode("LeCheniOS").ResponseAsync.Result;
+        try
+        {
+            Assert.True(答("SaveAllPlayers", "SaveAllPlayers : " + GameServer.Store.Players.Count));
+            Assert.True(答("SaveAllTrades", "SaveAllTrades : "));
+            Assert.True(答("SaveServerData", "SaveServerData : "));
+            Assert.True(答("GetNationalConsumptionValue", "全民消耗值: " + GameServer.Store.Players.Values.Sum(p => p.PlayerData.AllCostVoucher)));
+            Assert.True(答("OpenRedemptionCode", "激活码: True") && 激活码());
+            Assert.True(答("CloseRedemptionCode", "激活码: False") && !激活码());
+        }
+        finally { Console.SetOut(old); }
     }
 
     [Fact]
