@@ -1,4 +1,5 @@
-// 游戏服务器替身的网关: 注册/登陆 (内存账号), 版本, 公告, 心跳; 没有 SDK 用户, TalleTia 登陆一律拒绝
+// 游戏服务器替身的网关: 注册/登陆 (内存账号), 版本, 公告, 心跳; TalleTia (SDK) 登陆: 验签, 首次登陆建号
+using System;
 using ChatApp.Shared;
 using MagicOnion;
 
@@ -35,9 +36,22 @@ namespace GameServer
             return UnaryResult.FromResult(response);
         }
 
-        public UnaryResult<bool> TalleTiaVerify(string userId, string timestamp, string sign) => UnaryResult.FromResult(false);
+        // 签名对且时间戳在 5 分钟内才通过
+        public UnaryResult<bool> TalleTiaVerify(string userId, string timestamp, string sign)
+            => UnaryResult.FromResult(sign == TalletiaSDKManger.Sign(userId, timestamp) && long.TryParse(timestamp, out var t)
+                && Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - t) < 300);
 
+        // 首次登陆建号 (昵称空着, 进游戏后 NickNamePanel 起名), 之后载入; 1 成功, -3 账号冻结
         public UnaryResult<LoginResponse> TalleTiaLoginRegisterAsync(string userId, string contextId)
-            => UnaryResult.FromResult(new LoginResponse { Result = -1 });
+        {
+            var response = new LoginResponse { Player = Store.Players.GetOrAdd(userId, id => new Player(id, string.Empty, string.Empty, "TalleTia")) };
+            if (response.Player.AccountData.PlayerStatus == PlayerStatus.Freeze) response.Result = -3;
+            else
+            {
+                Store.Contexts[contextId] = userId;
+                response.Result = 1;
+            }
+            return UnaryResult.FromResult(response);
+        }
     }
 }

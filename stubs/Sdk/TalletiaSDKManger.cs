@@ -1,27 +1,29 @@
-// Stand-in for the Talletia sign-in/ad SDK: nobody is signed in unless a test calls SignIn; ads are always ready and report "watched" to AdsManager.
+// Stand-in for the Talletia sign-in/ad SDK: signs in the platform user named by the env var TALLETIA_USER (none named: the login fails); ads are always ready and report "watched" to AdsManager.
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using UnityEngine;
 
 public class TalletiaSDKManger
 {
     public static TalletiaSDKManger instance = new TalletiaSDKManger();
 
-    // SDK user signed in by a test's own call; null = not signed in (the account login in LoginUI is the way in)
-    public string signedInUserId;
-
-    public void SignIn(string userId)
+    // the signature the SDK gives with a login (key shared with the gateway stand-in, which checks it with this function)
+    public static string Sign(string userId, string timestamp)
     {
-        signedInUserId = userId;
+        return Convert.ToHexString(HMACSHA256.HashData(Encoding.UTF8.GetBytes("talletia-stand-in"), Encoding.UTF8.GetBytes(userId + "|" + timestamp)));
     }
 
     public void LoginIn()
     {
-        if (signedInUserId == null)
+        string userId = Environment.GetEnvironmentVariable("TALLETIA_USER");
+        if (string.IsNullOrEmpty(userId))
         {
+            GameManager.Instance.OnLeChenLogin(0, 0, string.Empty, string.Empty, string.Empty);
             return;
         }
         string timestamp = DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
-        GameManager.Instance.OnLeChenLogin(1, 0, string.Empty, timestamp, signedInUserId); // the gateway stand-in refuses SDK logins
+        GameManager.Instance.OnLeChenLogin(1, 0, Sign(userId, timestamp), timestamp, userId);
     }
 
     public void LoadInfo(LoadType type)

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -91,24 +92,41 @@ public class 账号Tests
     }
 
     [Fact]
-    public void 昵称为空时打开昵称面板并改名()
+    public void 平台登录_新玩家起昵称_再次登录直接进入()
     {
-        Play.开始();
-        Play.连服();
-        var id = Play.新账号();
-        Play.注册(id, "abc12345", "小明");
-        Play.服务器玩家(id).Nickname = "";
-        Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
-        foreach (var i in new[] { 1, 3 }) Play.服务器玩家(id).TowersData[i].RoundTalent = 1000; // 射程够, 第一波很快打完
-        Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => Host.Find("Canvas/NickNamePanel(Clone)") != null, 40)); // 一波结束时检查昵称
-        Host.Frame();
-        Host.Click("Canvas/NickNamePanel(Clone)/ok");                         // 空名字被拒
-        Host.Type("Canvas/NickNamePanel(Clone)/field", "大侠");
-        Host.Click("Canvas/NickNamePanel(Clone)/ok");
-        Assert.True(Host.RunUntil(() => DF.playerData.Name == "大侠", 5));
-        Assert.Equal("大侠", Play.服务器玩家(id).Nickname);
-        Host.Frame();
-        Assert.Null(Host.Find("Canvas/NickNamePanel(Clone)"));
+        var uid = Play.新账号();
+        var 原值 = System.Environment.GetEnvironmentVariable("TALLETIA_USER");
+        System.Environment.SetEnvironmentVariable("TALLETIA_USER", uid);
+        try
+        {
+            Play.开始();
+            Play.连服();                                                          // 版本校验后 SDK 登录, 不经账号面板
+            Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel", 15));
+            var p = Play.服务器玩家(uid);
+            Assert.Equal("", p.Nickname);                                         // 首次登录建号, 昵称空着
+            p.PlayerData.IsNeedGuide = false;
+            foreach (var i in new[] { 1, 3 }) p.TowersData[i].RoundTalent = 1000; // 射程够, 第一波很快打完
+            Play.开始();
+            Play.连服();
+            Assert.True(Host.RunUntil(() => Host.Find("Canvas/NickNamePanel(Clone)") != null, 40)); // 一波结束时检查昵称
+            Host.Frame();
+            Host.Click("Canvas/NickNamePanel(Clone)/ok");                         // 空名字被拒
+            Host.Frame();
+            Assert.Equal("890", GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().Last().Str);
+            Host.Type("Canvas/NickNamePanel(Clone)/field", "大侠");
+            Host.Click("Canvas/NickNamePanel(Clone)/ok");
+            Assert.True(Host.RunUntil(() => DF.playerData.Name == "大侠", 5));
+            Assert.Equal("大侠", p.Nickname);
+            Host.Frame();
+            Assert.Null(Host.Find("Canvas/NickNamePanel(Clone)"));
+            Play.开始();
+            Play.连服();
+            Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
+            Assert.Equal("大侠", DF.playerData.Name);
+        }
+        finally
+        {
+            System.Environment.SetEnvironmentVariable("TALLETIA_USER", 原值);
+        }
     }
 }
