@@ -359,12 +359,12 @@ namespace GameServer
         {
             var p = P;
             S(p);
-            if (!Store.Players.TryGetValue(evilAccount ?? string.Empty, out var evil) || evil == p) return R(new BattleResponse { Result = -2 });
-            if (p.BattleData.ArenaTimes <= 0) return R(new BattleResponse { Result = -1 });
+            if (!Store.Players.TryGetValue(evilAccount ?? string.Empty, out var evil) || evil == p) return R(new BattleResponse { Result = -2, RankPoint = p.RankPoint });
+            if (p.BattleData.ArenaTimes <= 0) return R(new BattleResponse { Result = -1, RankPoint = p.RankPoint });
             p.BattleData.ArenaTimes--;
             p.SetRankPoint(isWin ? 10 : -10);
             if (isWin) evil.SetRankPoint(-10);
-            return R(new BattleResponse { Result = 1 });
+            return R(new BattleResponse { Result = 1, RankPoint = p.RankPoint });
         }
 
         public UnaryResult<bool> GetGuide()

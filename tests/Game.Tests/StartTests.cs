@@ -50,8 +50,14 @@ public class 账号Tests
         Assert.Equal(1, PlayerPrefs.GetInt("language"));
         Assert.Equal(12, ChatText.instance.zongheBtnText.fontSize);
         Assert.Same(ChatText.instance.eenglishChat, ChatText.instance.chat.sprite);
+        (string, string, string, string) 文字() => (LoginUIText.instance.logunBtn.text, NetPanelLocal.instance.titleText.text, GameMangerText.instance.loadingText.text, ChatText.instance.sendBtnText.text);
+        var 英文 = ("Log In", "Announcement", "Loading...", "Send");
+        Assert.Equal(英文, 文字());
+        Host.Select("Canvas/LanguageSelect", 2);                              // 代码里没有这一项: 什么都不变
+        Assert.Equal((1, 英文), (DF.language, 文字()));
         Host.Select("Canvas/LanguageSelect", 0);
         Assert.Equal(36, ChatText.instance.zongheBtnText.fontSize);
+        Assert.Equal(("登录", "活动公告", "加载中...", "发送"), 文字());
     }
 
     [Fact]

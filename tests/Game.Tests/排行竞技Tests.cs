@@ -75,6 +75,10 @@ public class 排行竞技Tests
             Assert.Contains(JJCManagerCC.Instance.pTr_z, t => t.Trdf.HpCur > 0);
             Assert.Equal((1010, 990, 次数 - 1), (我.RankPoint, 对手.RankPoint, 我.BattleData.ArenaTimes));
             Assert.True(Host.RunUntil(() => DF.jjcNum == 次数 - 1, 3));
+            Host.Click("Canvas/ScrUILeftPanle/PVP_Btn");                         // 不用重新登录, 两个面板都是服务器的新积分
+            Assert.True(Host.RunUntil(() => 文字("Canvas/JJCPanel(Clone)/playerInfo/rank") == "1010", 5));
+            Host.Click("Canvas/JJCPanel(Clone)/battleRank");
+            Assert.True(Host.RunUntil(() => 文字(榜 + "userInfo/score") == "1010", 5));
         });
     }
 }

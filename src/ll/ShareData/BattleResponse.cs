@@ -59,6 +59,7 @@ namespace ChatApp.Shared
     public class BattleResponse
     {
         [Key(0)] public int Result { set; get; }
+        [Key(1)] public int RankPoint { set; get; }
     }
 
     // 转盘

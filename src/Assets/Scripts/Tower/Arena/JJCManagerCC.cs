@@ -75,7 +75,7 @@ public class JJCManagerCC : MonoBehaviour
     {
         比赛结束阀 = true;
         DF.PVPOver = true;
-        await NetManager.Instance.GameService.Battle(DF.enemyData.UserID, isWin);
+        DF.jjcScore = (await NetManager.Instance.GameService.Battle(DF.enemyData.UserID, isWin)).RankPoint;
         GameManager.Instance.UpdateGameData();
         GameManager.Instance.BackGameScence();
     }
