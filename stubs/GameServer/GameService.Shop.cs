@@ -24,10 +24,13 @@ namespace GameServer
             NB(3, BundleCurrencyType.Diamond, 200, 500031, 1), NB(4, BundleCurrencyType.Voucher, 10, 500001, 1),
             NB(5, BundleCurrencyType.Charge, 6, 500041, 1),
         };
+        // 活动商品: SaleNum 发售的件数, LeftNum 全服还剩的件数 (客户端显示 "库存 : LeftNum / SaleNum")
         static readonly Product[] 商品 =
         {
-            new Product { Amount = 1, ItemId = 500031, SaleNum = 0, LeftNum = 99, OriginalPrice = 200, CurrentPrice = 100, LimitTimes = 5, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
-            new Product { Amount = 2, ItemId = 500041, SaleNum = 0, LeftNum = 99, OriginalPrice = 1000, CurrentPrice = 500, LimitTimes = 1, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
+            new Product { Amount = 1, ItemId = 500031, SaleNum = 99, LeftNum = 99, OriginalPrice = 200, CurrentPrice = 100, LimitTimes = 5, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
+            new Product { Amount = 2, ItemId = 500041, SaleNum = 99, LeftNum = 99, OriginalPrice = 1000, CurrentPrice = 500, LimitTimes = 1, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
+            new Product { Amount = 3, ItemId = 500071, SaleNum = 99, LeftNum = 99, OriginalPrice = 100, CurrentPrice = 50, LimitTimes = 10, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
+            new Product { Amount = 4, ItemId = 600021, SaleNum = 99, LeftNum = 99, OriginalPrice = 600, CurrentPrice = 300, LimitTimes = 1, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
         };
         static readonly int[] 累充 = { 1, 2, 5, 8, 12, 30, 90, 200, 400, 800, 1000, 2000, 3000, 6000, 12000, 20000, 40000, 60000, 80000, 100000 }; // [0] 首充, [i] 客户端 DF.CZTotal 第 i 档 (元)
         static readonly int[] 将军令层 = new[] { 1, 2, 4, 6, 8, 10, 15, 25 }.Concat(Enumerable.Range(2, 49).Select(x => 10 * x)).ToArray(); // DF.jjlUpData 的层
@@ -308,6 +311,11 @@ namespace GameServer
             if (p.PlayerData.Diamond < (long)g.CurrentPrice * count) return R(new ProductResponse { Result = -2 });
             s.Bought.TryGetValue(id, out var n);
             if (n + count > g.LimitTimes) return R(new ProductResponse { Result = g.LimitTimes == 1 ? -4 : -3 });
+            lock (g)
+            {
+                if (g.LeftNum < count) return R(new ProductResponse { Result = -3 }); // 售罄
+                g.LeftNum -= count;
+            }
             s.Bought[id] = n + count;
             p.PlayerData.SetDiamond(-(long)g.CurrentPrice * count);
             p.PlayerData.DicHandling(g.ItemId, count);

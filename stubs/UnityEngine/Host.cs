@@ -51,14 +51,19 @@ namespace UnityEngine
         public static GameObject Find(string path)
         {
             var parts = path.Trim('/').Split('/');
-            var rest = string.Join("/", parts.Skip(1));
             GameObject Walk(GameObject start)
             {
-                var t = rest.Length == 0 ? start.transform : start.transform.FindExisting(rest);
+                var t = parts.Skip(1).Aggregate(start.transform, (x, part) => x == null ? null : Step(x, part));
                 return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
             }
             return Loop.roots.Where(r => r.name == parts[0] && r.activeInHierarchy).Select(Walk).FirstOrDefault(g => g != null)
                 ?? Loop.LiveObjects(false).Where(g => g.name == parts[0]).Select(Walk).FirstOrDefault(g => g != null);
+        }
+        // 路径的一节 "名字#n": 同名兄弟里的第 n 个 (从 0 数), 如列表里同一预制体的第 n 项
+        static Transform Step(Transform t, string part)
+        {
+            var i = part.LastIndexOf('#');
+            return i < 0 ? t.FindExisting(part) : t.children.Where(c => c.gameObject.name == part.Substring(0, i) && !c.destroyed).ElementAtOrDefault(int.Parse(part.Substring(i + 1)));
         }
         static GameObject Need(string path) => Find(path) ?? throw new InvalidOperationException("No active object at '" + path + "'");
         static void InContext(Action a)

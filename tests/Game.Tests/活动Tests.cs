@@ -1,6 +1,31 @@
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+
+// 从主场景打开活动中心, 在新人嘉年华里选中卖这件道具的商品
+public static class 活动Play
+{
+    public const string 详情 = "Canvas/ActivityPanel(Clone)/npTimeACNode/tipInfo/";
+
+    public static void 打开选中(int 道具)
+    {
+        Host.Click("Canvas/ScrUILeftPanle/Activity_Btn");
+        Host.Run(1f);
+        Host.Toggle("Canvas/ActivityPanel(Clone)/npTimeACNode/npTimeACSP/actInfo_iteam(Clone)#" + Array.FindIndex(DF.productList, x => x.ItemId == 道具) + "/Select", true);
+    }
+
+    // 买一件, 关掉活动面板, 展开收起的按钮组
+    public static void 买一件(int 道具)
+    {
+        打开选中(道具);
+        Host.Click(详情 + "addBtn");
+        Host.Click(详情 + "buyBtn");
+        商店Play.确定();
+        Host.Click("Canvas/ActivityPanel(Clone)/quiteBtn");
+        Host.Click("Canvas/ScrUILeftPanle/ButtonGroupBtn");
+    }
+}
 
 public class 活动Tests
 {

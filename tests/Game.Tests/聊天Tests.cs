@@ -6,6 +6,7 @@ using Grpc.Core;
 using MagicOnion.Client;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // 聊天与广播 (#8): ChatPanel 发送要喇叭, 收别的玩家的聊天和广播
@@ -35,47 +36,53 @@ public class 聊天Tests
         public void OnBroadcast(BroadcastResponse b) { }
     }
 
-    static string 进主场景(int 小喇叭) => Play.进主场景(安排: p => p.PlayerData.DicHandling(500071, 小喇叭));
-
     static string 提示() => GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().LastOrDefault()?.Str;
 
+    // 没有喇叭发不出; 在活动中心买一个小喇叭再发, 对方收到, 进聊天面板; 喇叭用完又发不出
     [Fact]
-    public void 用小喇叭发言_对方收到_对方发言进列表()
+    public void 活动中心买小喇叭发言_对方收到_用完再发被拒()
     {
-        var id = 进主场景(1);
-        var 红 = new 对方("小红");
-        Host.Type(面板 + "inputField", "大家好");
-        Host.Click(面板 + "sendBtn");
-        Assert.True(Host.RunUntil(() => 红.收到.Any(m => m.Message == "大家好" && m.Nickname == "小明" && m.Type == 1), 5));
-        Assert.False(DF.bpItemDataDic.ContainsKey(500071));
-        Assert.Equal(0, Play.服务器玩家(id).PlayerData.ItemCount(500071));
-        Assert.True(Host.RunUntil(() => 提示() == "聊天发送成功", 2));
-        Assert.False(Host.Find(面板 + "sendBtn").GetComponent<UnityEngine.UI.Button>().interactable);   // 12 秒冷却
-
-        Assert.Equal(1, 红.Hub.SendMessageAsync("你好", 1).Result);
-        Assert.True(Host.RunUntil(() => ChatPanel.Instance.InterMessageList.Count == 2, 5));
-        Assert.Equal(2, ChatPanel.Instance.loopScrollRect.totalCount);
-        Assert.Equal(1, ChatPanel.Instance.loopScrollRect.firstItem);                                // 滚到最后一条
-    }
-
-    [Fact]
-    public void 没有喇叭不发送()
-    {
-        进主场景(0);
+        var d = Play.服务器玩家(Play.进主场景()).PlayerData;
         var 红 = new 对方("小红");
         Host.Type(面板 + "inputField", "大家好");
         Host.Click(面板 + "sendBtn");
         Host.Run(1f);
         Assert.Equal("401", 提示());
         Assert.Contains("提示_异常提示时_背包不足道具不足等", Host.Played);
-        Assert.DoesNotContain(红.收到, m => m.Message == "大家好");
-        Assert.Equal("大家好", Host.Find(面板 + "inputField").GetComponent<UnityEngine.UI.InputField>().text);
+        Assert.Equal("大家好", Host.Find(面板 + "inputField").GetComponent<InputField>().text);
+
+        活动Play.买一件(500071);
+        Assert.Equal((1950L, 1), (d.Diamond, d.ItemCount(500071)));
+        活动Play.打开选中(500071);
+        Assert.Equal("466 : 98 / 99", Host.Find(活动Play.详情 + "stockNum").GetComponent<Text>().text);   // 服务器上少了一件
+        Host.Click(面板 + "sendBtn");
+        Assert.True(Host.RunUntil(() => 红.收到.Any(m => m.Message == "大家好" && m.Nickname == "小明" && m.Type == 1), 5));
+        Assert.True(Host.RunUntil(() => ChatPanel.Instance.loopScrollRect.totalCount == 1, 2));           // 自己的话进了列表
+        Assert.False(DF.bpItemDataDic.ContainsKey(500071));
+        Assert.Equal(0, d.ItemCount(500071));
+        Assert.True(Host.RunUntil(() => 提示() == "聊天发送成功", 2));
+        var 发送 = Host.Find(面板 + "sendBtn").GetComponent<Button>();
+        Assert.False(发送.interactable);   // 12 秒冷却
+
+        Assert.Equal(1, 红.Hub.SendMessageAsync("你好", 1).Result);
+        Assert.True(Host.RunUntil(() => ChatPanel.Instance.InterMessageList.Count == 2, 5));
+        Assert.Equal(2, ChatPanel.Instance.loopScrollRect.totalCount);
+        Assert.Equal(1, ChatPanel.Instance.loopScrollRect.firstItem);                                // 滚到最后一条
+
+        Time.timeScale = 20;                                                                        // 快进冷却
+        Assert.True(Host.RunUntil(() => 发送.interactable, 2));
+        Time.timeScale = 1;
+        Host.Type(面板 + "inputField", "再说一句");
+        Host.Click(面板 + "sendBtn");
+        Host.Run(1f);
+        Assert.Equal("401", 提示());
+        Assert.DoesNotContain(红.收到, m => m.Message == "再说一句");
     }
 
     [Fact]
     public void 广播进系统消息和跑马灯_全服喊话按钮发给别人()
     {
-        进主场景(0);
+        Play.进主场景();
         var 红 = new 对方("小红");
         红.Hub.SendBroadcast(2, 3000).Wait();                              // 大转盘得分
         Assert.True(Host.RunUntil(() => ChatPanel.Instance.SystemMessageList.Count > 0, 5));
