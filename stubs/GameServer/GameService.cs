@@ -318,9 +318,14 @@ namespace GameServer
 
         public UnaryResult<LevelUpResponse> LevelUp(int towerId)
         {
-            var t = Tower(P, towerId);
-            t?.LevelUp();
-            return R(new LevelUpResponse { Result = t == null ? -1 : 1 });
+            var p = P;
+            var t = Tower(p, towerId);
+            if (t == null) return R(new LevelUpResponse { Result = -1 });
+            long gold = GameData.Get升级需要的金币(t.Level);
+            if (p.PlayerData.Gold < gold) return R(new LevelUpResponse { Result = -2 });
+            p.PlayerData.SetGold(-gold);
+            t.LevelUp();
+            return R(new LevelUpResponse { Result = 1 });
         }
 
         public UnaryResult<AddPointResponse> AddPoints(int towerId, int opCode, int opPoints)

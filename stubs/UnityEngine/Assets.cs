@@ -110,7 +110,8 @@ namespace UnityEngine
                             .Set("CJGMiniPanel.main", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/main")).Set("CJGMiniPanel.sample", R("Canvas/ScrUILeftPanle/CjgMiniBtn/CJGMiniPanel/sample"))).Off()) // 藏经阁: 20:00-20:10 的小面板
                         .Set("ScrUILeftPanle.Tr伤害统计面板", S(4)).Set("ScrUILeftPanle.CjgMiniBtn", R("Canvas/ScrUILeftPanle/CjgMiniBtn")),
                     N("ScrUIRightPanle", "ScrUIRightPanle", N("AptitudePanel", "AptitudePanel"))
-                        .Set("ScrUIRightPanle.AptitudePanel", R("Canvas/ScrUIRightPanle/AptitudePanel")).Set("ScrUIRightPanle.HpCur_Image_z", S(4)),
+                        .Set("ScrUIRightPanle.AptitudePanel", R("Canvas/ScrUIRightPanle/AptitudePanel")).Set("ScrUIRightPanle.HpCur_Image_z", S(4))
+                        .Set("ScrUIRightPanle.AddPoint_Button_z", S(4)),
                     N("GamePanelText", "GamePanelText").Set("GamePanelText.spGameOverText", S(11)),
                     N("TownSkillShowPanel", "TownSkillShowPanel", N("skillNode", "", X(8, "skill", "PanelSkill")), N("skillSPNode", "", X(8, "skill", "PanelSkill")))
                         .Set("TownSkillShowPanel.skillNode", R("Canvas/TownSkillShowPanel/skillNode")).Set("TownSkillShowPanel.skillSPNode", R("Canvas/TownSkillShowPanel/skillSPNode")),
@@ -166,7 +167,11 @@ namespace UnityEngine
                     .Set("ChatPanel.hornBtns", S(3)).Set("ChatPanel.labelBtns", S(4)).Set("ChatPanel.showTowerBtns", S(4)).Set("ChatPanel.panels", S(4))
                     .Set("ChatPanel.towerMiniInfo", R("GameManager/ChatPanel/towerMiniInfo")),
                 N("AudioManager", "AudioManager"),
-                N("noticeboard", "", N("noticeboardText_smo", "Text"), N("noticeboardText_big", "Text"), N("closeBtn", "Button"), N("oKBtn", "Button"), N("noBtn", "Button")).Off())
+                N("noticeboard", "", N("noticeboardText_smo", "Text"), N("noticeboardText_big", "Text"), N("closeBtn", "Button"), N("oKBtn", "Button"), N("noBtn", "Button")).Off(),
+                N("victoryPanel").Off(), N("awardIteampanel", "", N("vectoryImage", "Image").Off()).Off(), N("adsX2Btn", "Button").Off(), N("waitingPanel").Off())
+                .Set("GameManager.victoryPanel", R("GameManager/victoryPanel")).Set("GameManager.awardIteampanel", R("GameManager/awardIteampanel"))
+                .Set("GameManager.adsX2Btn", R("GameManager/adsX2Btn")).Set("GameManager.waitingPanel", R("GameManager/waitingPanel"))
+                .Set("GameManager.vectoryImage", R("GameManager/awardIteampanel/vectoryImage"))
                 .Set("GameManager.noticeboard", R("GameManager/noticeboard")).Set("GameManager.noticeboardText_smo", R("GameManager/noticeboard/noticeboardText_smo"))
                 .Set("GameManager.noticeboardText_big", R("GameManager/noticeboard/noticeboardText_big")).Set("GameManager.closeBtn", R("GameManager/noticeboard/closeBtn"))
                 .Set("GameManager.oKBtn", R("GameManager/noticeboard/oKBtn")).Set("GameManager.noBtn", R("GameManager/noticeboard/noBtn")),

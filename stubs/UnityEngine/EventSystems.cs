@@ -1,5 +1,6 @@
-// Stand-in for Unity: UnityEngine.EventSystems (EventSystem, pointer events and handler interfaces).
+// Stand-in for Unity: UnityEngine.EventSystems (EventSystem, pointer events, handler interfaces, EventTrigger).
 using System.Collections.Generic;
+using UnityEngine.Events;
 
 namespace UnityEngine.EventSystems
 {
@@ -12,12 +13,22 @@ namespace UnityEngine.EventSystems
         public virtual bool IsActive() => isActiveAndEnabled;
     }
 
-    public class PointerEventData
+    public class BaseEventData { }
+    public class PointerEventData : BaseEventData
     {
         public PointerEventData(EventSystem eventSystem) { }
         public Vector2 position { get; set; }
         public Vector2 pressPosition { get; set; }
         public GameObject pointerPress { get; set; }
+    }
+    public enum EventTriggerType { PointerDown = 2 }
+    // 按下时调用登记的 PointerDown 回调
+    public class EventTrigger : MonoBehaviour, IPointerDownHandler
+    {
+        public class TriggerEvent : UnityEvent<BaseEventData> { }
+        public class Entry { public EventTriggerType eventID; public TriggerEvent callback = new TriggerEvent(); }
+        public List<Entry> triggers = new List<Entry>();
+        public virtual void OnPointerDown(PointerEventData eventData) { foreach (var e in triggers) if (e.eventID == EventTriggerType.PointerDown) e.callback.Invoke(eventData); }
     }
     public struct RaycastResult { public GameObject gameObject { get; set; } }
 

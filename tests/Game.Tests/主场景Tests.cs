@@ -50,12 +50,30 @@ public class 主场景Tests
         Assert.Equal(max, DF.playerData.HpCur[2]);
     }
 
-    // 点 GoBoss -> 弹窗 Yes -> BossStart -> Boss 波 -> 打完 BossEnd -> 胜利 -> 奖励面板 -> x2 看广告 -> BossEndAgain
+    // 右面板升级按钮把太阳塔升到 5 级, 加一点 -> 点 GoBoss -> 弹窗 Yes -> BossStart -> Boss 波 -> 打完 BossEnd -> 胜利 -> 奖励面板 -> x2 看广告 -> BossEndAgain
     [Fact]
     public void Boss_开打_打完胜利领奖_看广告翻倍()
     {
-        var id = 进主场景(p => p.TowersData[0].Level = 5);                                    // 1 层: 太阳塔 5 级才能打 Boss
+        var id = 进主场景(p => p.PlayerData.Gold = 217);                                     // 1 层: 太阳塔 5 级才能打 Boss; 1->5 级共 217 金
         DF.adsTog = true;                                                                  // 带广告的渠道
+        var 服 = Play.服务器玩家(id);
+        var 塔 = 服.TowersData[0];
+        for (int lv = 2; lv <= 5; lv++)
+        {
+            Host.Click("Canvas/ScrUIRightPanle/UpLv_Button");
+            Assert.True(Host.RunUntil(() => DF.playerData.Lever[0] == lv, 3));
+        }
+        Assert.Equal(5, 塔.Level);
+        Assert.Equal(服.PlayerData.Gold, DF.playerData.DataGold);
+        Assert.False(Host.Find("Canvas/ScrUIRightPanle/UpLv_Button").GetComponent<Button>().interactable); // 金币不够升 6 级: 点了不升
+        Host.Click("Canvas/ScrUIRightPanle/UpLv_Button");
+        Host.Run(0.3f);
+        Assert.Equal(5, DF.playerData.Lever[0]);
+        Host.Click("Canvas/ScrUIRightPanle/AddPoint_Button_z0");                            // 加一点血量上限
+        Assert.True(Host.RunUntil(() => DF.playerData.HpSpot[0] == 5 && 塔.HpPoints == 5, 3));
+        Assert.Equal(塔.Points, DF.playerData.SpotSurplus[0]);
+        Assert.Equal(((long)DF.pDt.DataTrHpMax[0]).ToString(), 文字("Canvas/ScrUIRightPanle/HpPoint_Text"));
+        Assert.True(Host.RunUntil(() => Host.Find("Canvas/ScrUILeftPanle/GoBoos_Btn") != null, 3));
         Host.Click("Canvas/ScrUILeftPanle/GoBoos_Btn");
         Host.Frame();
         var 弹窗 = ScrUITanChuangPanle.Instance;
@@ -66,7 +84,6 @@ public class 主场景Tests
         Assert.Equal(1, ScrEnemyManageCC.Instance.当前刷波类型);
         Assert.True(Play.服务器玩家(id).IgnoreData.IsGoingBoss);
         Assert.True(Host.RunUntil(() => UIManageCC.Instance.ui_胜利界面已经打开阀, 40));
-        var 服 = Play.服务器玩家(id);
         Assert.Equal(2, 服.Layer);
         Assert.Equal(2, DF.playerData.DataBoNum);
         Assert.Equal(服.PlayerData.Gold, DF.playerData.DataGold);

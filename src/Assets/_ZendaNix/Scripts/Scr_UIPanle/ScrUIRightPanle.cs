@@ -1,5 +1,6 @@
 using ZendaNix;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public class ScrUIRightPanle : MonoBehaviour
@@ -21,8 +22,15 @@ public class ScrUIRightPanle : MonoBehaviour
     //资质
     public AptitudePanel        AptitudePanel;
     public bool                 Aptitude摆动开启阀;
+    //升级按钮
+    public Button               UpLv_Button;
+    //4个加点按钮 血量上限 攻击 攻速 范围 (按住连加)
+    public EventTrigger[]       AddPoint_Button_z = new EventTrigger[0];
     //加点中 不允许使用道具
     public bool                 加点press阀;
+    //加点的类型
+    private int                 加点类型press;
+    private float               加速度CD = 1f;
 
     void Awake()
     {
@@ -33,6 +41,14 @@ public class ScrUIRightPanle : MonoBehaviour
     {
         AptitudePanel.gameObject.SetActive(DF.VipLv >= 5 || DF.playerData.DataBoNum == 4);
         GameData.tid = TrID;
+        UpLv_Button.onClick.AddListener(AddUpLv);
+        for (int i = 0; i < AddPoint_Button_z.Length; i++)
+        {
+            int ls_类型 = i;
+            var ls_按下 = new EventTrigger.Entry { eventID = EventTriggerType.PointerDown };
+            ls_按下.callback.AddListener(e => 按下_加点press阀(ls_类型));
+            AddPoint_Button_z[i].triggers.Add(ls_按下);
+        }
         刷新塔的各项属性();
     }
 
@@ -42,6 +58,88 @@ public class ScrUIRightPanle : MonoBehaviour
         {
             AptitudePanel.transform.localEulerAngles = new Vector3(0, 0, Mathf.Sin(Time.time * 8f) * 6f);
         }
+
+        if (!加点press阀)
+            return;
+
+        //松手
+        if (!Input.GetMouseButton(0))
+        {
+            松手_加点press阀();
+            return;
+        }
+
+        if (Utils.GetTimeDicByKey("加点press阀", 加速度CD, "剩余时间百分比") > 0f)
+            return;
+
+        Utils.GetTimeDicByKey("加点press阀", 1f, "删除key");
+        加速度CD = 加速度CD / 2f;
+        加点_按住(TrID, 加点类型press);
+    }
+
+    //升级当前选中的塔 服务器扣金币
+    async void AddUpLv()
+    {
+        int ls_TrID = TrID;
+        var resp = await NetManager.Instance.GameService.LevelUp(ls_TrID);
+        if (resp.Result != 1)
+        {
+            return;
+        }
+        DF.playerData.DataGold += -GameData.Get升级需要的金币(DF.playerData.Lever[ls_TrID]);
+        //升一级得 4 个未使用点, AddLever 给 4 项各加 1 点时会各扣 1 点
+        DF.playerData.SpotSurplus[ls_TrID] += 8;
+        DF.playerData.SpotSurplus_yg[ls_TrID] += 8;
+        GameData.AddLever(ls_TrID, 1);
+        刷新塔的各项属性();
+    }
+
+    public void 按下_加点press阀(int c加点的类型)
+    {
+        加点类型press = c加点的类型;
+        //开启阀门
+        加点press阀 = true;
+        //初始化加速度CD
+        加速度CD = 1;
+        //执行一发
+        加点_按住(TrID, 加点类型press);
+    }
+
+    public void 松手_加点press阀()
+    {
+        //关闭阀门
+        加点press阀 = false;
+        Utils.GetTimeDicByKey("加点press阀", 1f, "删除key");
+    }
+
+    //加一点 类型 0血量上限 1攻击 2攻速 3范围, 服务器的类型从 1 起
+    async void 加点_按住(int cID, int c加点类型)
+    {
+        if (DF.playerData.SpotSurplus[cID] <= 0)
+            return;
+
+        var resp = await NetManager.Instance.GameService.AddPoints(cID, c加点类型 + 1, 1);
+        if (resp.Result != 1)
+        {
+            return;
+        }
+        if (c加点类型 == 0)
+        {
+            GameData.AddHpSpot(cID, 1);
+        }
+        else if (c加点类型 == 1)
+        {
+            GameData.AddAttSpot(cID, 1);
+        }
+        else if (c加点类型 == 2)
+        {
+            GameData.AddAttSPSpot(cID, 1);
+        }
+        else if (c加点类型 == 3)
+        {
+            GameData.AddAttRGSpot(cID, 1);
+        }
+        刷新塔的各项属性();
     }
 
     //点击场景中的塔
@@ -67,6 +165,8 @@ public class ScrUIRightPanle : MonoBehaviour
     {
         金币Text.text = Utils.将数字转化kmb进(DF.playerData.DataGold);
         钻石Text.text = Utils.将数字转化kmb进(DF.playerData.Diamond);
+        //满级 100, 金币够才能升级
+        UpLv_Button.interactable = DF.playerData.Lever[TrID] < 100 && DF.playerData.DataGold >= GameData.Get升级需要的金币(DF.playerData.Lever[TrID]);
     }
 
     //外部调用 刷新方法
