@@ -90,6 +90,7 @@ namespace UnityEngine
                     N("NetPanelLocal", "NetPanelLocal", N("togSNode", "ToggleGroup"))
                         .Set("NetPanelLocal.togSNode", R("Canvas/NetPanelLocal/togSNode"))
                         .Set("NetPanelLocal.LoginPanel", R("Canvas/LoginPanel"))
+                        .Set("NetPanelLocal.adsTog", true) // 带广告的渠道: 广告 SDK 替身有广告
                         .Set("NetPanelLocal.types", new[]
                         {
                             O(("type", "TapTap"), ("versions", 83), ("ip", ""), ("port", 0), ("是否联网操作", false)),

@@ -51,11 +51,16 @@ namespace UnityEngine
         public static GameObject Find(string path)
         {
             var parts = path.Trim('/').Split('/');
-            var rest = string.Join("/", parts.Skip(1));
             GameObject Walk(GameObject start)
             {
-                var t = rest.Length == 0 ? start.transform : start.transform.FindExisting(rest);
-                return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+                var t = start.transform;
+                foreach (var part in parts.Skip(1))
+                {
+                    var p = part.Split('#'); // "名字#N": 同名兄弟中的第 N 个 (从 0 数)
+                    t = t.children.Where(c => c.gameObject.name == p[0] && !c.destroyed).ElementAtOrDefault(p.Length > 1 ? int.Parse(p[1]) : 0);
+                    if (t == null) return null;
+                }
+                return t.gameObject.activeInHierarchy ? t.gameObject : null;
             }
             return Loop.roots.Where(r => r.name == parts[0] && r.activeInHierarchy).Select(Walk).FirstOrDefault(g => g != null)
                 ?? Loop.LiveObjects(false).Where(g => g.name == parts[0]).Select(Walk).FirstOrDefault(g => g != null);
@@ -78,6 +83,7 @@ namespace UnityEngine
                 foreach (var h in g.GetComponents<IPointerClickHandler>()) if (!(h is Behaviour b) || b.isActiveAndEnabled) { done = true; Loop.Guard(() => h.OnPointerClick(data)); }
                 if (!done) foreach (var h in g.GetComponents<IPointerDownHandler>()) if (!(h is Behaviour b) || b.isActiveAndEnabled) { done = true; Loop.Guard(() => h.OnPointerDown(data)); }
             });
+            if (!done) { MouseTarget(g); Key(KeyCode.Mouse0); } // 没有指针事件: 鼠标在它上面按下抬起 (场景里的塔由 RayManager 选中)
             return done;
         }
 

@@ -33,7 +33,7 @@ public class StartTests
         Assert.Equal(2, Host.Find("Canvas/NetPanelLocal/togSNode").transform.childCount);
         DF.GameVersoin = 82;
         Play.连服();
-        Assert.True(Host.RunUntil(() => Play.消息框()?.Contains("游戏更新了") == true, 5));
+        Assert.True(Host.RunUntil(() => Play.消息框()?.StartsWith("325") == true, 5));
         Assert.Equal(83, DF.NetVersoin);
     }
 }
@@ -81,7 +81,7 @@ public class 账号Tests
         Assert.True(Host.RunUntil(() => Play.消息框() == "294", 5));
         Play.服务器玩家(id).AccountData.PlayerStatus = ChatApp.Shared.PlayerStatus.Freeze;
         Play.登录(id, "abc12345");
-        Assert.True(Host.RunUntil(() => Play.消息框()?.Contains("临时冻结") == true, 5));
+        Assert.True(Host.RunUntil(() => Play.消息框()?.StartsWith("297" + id + "299") == true, 5));
         Play.服务器玩家(id).AccountData.PlayerStatus = ChatApp.Shared.PlayerStatus.Normal;
         Play.服务器玩家(id).PlayerData.IsNeedGuide = false;
         Play.登录(id, "abc12345");

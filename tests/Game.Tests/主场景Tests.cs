@@ -55,7 +55,6 @@ public class 主场景Tests
     public void Boss_开打_打完胜利领奖_看广告翻倍()
     {
         var id = 进主场景(p => p.TowersData[0].Level = 5);                                    // 1 层: 太阳塔 5 级才能打 Boss
-        DF.adsTog = true;                                                                  // 带广告的渠道
         Host.Click("Canvas/ScrUILeftPanle/GoBoos_Btn");
         Host.Frame();
         var 弹窗 = ScrUITanChuangPanle.Instance;
@@ -112,16 +111,14 @@ public class 主场景Tests
         Assert.NotNull(Host.Find("Canvas/ScrUILeftPanle/GoBoos_Btn_不满足"));
         var 右 = ScrUIRightPanle.Instance;
         Assert.Equal(0, GameData.tid);
-        Host.MouseTarget(Host.Find("ScrTrManageCC/ArrowTower_"));
-        Host.Key(KeyCode.Mouse0);
+        Host.Click("ScrTrManageCC/ArrowTower_");                                          // 鼠标点塔: RayManager 选中
         Host.Frame(); Host.Frame();
         Assert.Equal(2, 右.TrID);
         Assert.Equal(2, GameData.tid);
         Assert.Equal(((long)DF.pDt.DataTrAtt[2]).ToString(), 文字("Canvas/ScrUIRightPanle/AtkPoint_Text"));
         Assert.Equal(DF.pDt.DataTrAttRG[2].ToString("F2"), 文字("Canvas/ScrUIRightPanle/AtkRgPoint_Text"));
         Assert.Equal("LV:" + DF.playerData.Lever[2], 文字("Canvas/ScrUIRightPanle/LvVl_Text"));
-        Host.MouseTarget(Host.Find("ScrTrManageCC"));                                      // 不是塔: 不换
-        Host.Key(KeyCode.Mouse0);
+        Host.Click("ScrTrManageCC");                                                       // 不是塔: 不换
         Host.Frame(); Host.Frame();
         Assert.Equal(2, 右.TrID);
     }

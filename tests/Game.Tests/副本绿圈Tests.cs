@@ -77,23 +77,26 @@ public class 副本绿圈Tests
         var 塔 = XHQManage.Instance.towers[0];
         Assert.Equal(XHQManage.Instance.Tr__, 塔.transform.parent);
 
-        // 已建的格子不再开建造面板; 同类第二座塔价格翻五倍 (500), 金币不够时确认键不可按
+        // 已建的格子不再开建造面板; 同类第二座塔价格翻五倍 (500), 金币不够时确认键不可按; 别类的第一座 100
         Host.Click("XHQManage/格子__/格子(Clone)");
         Host.Frame();
         Assert.Null(Host.Find("Canvas/TownerSelectBuildPanel/okBtn"));
-        XHQManage.Instance.格子__.GetComponentsInChildren<XHXCubeClickEvent>()[1].OnPointerClick(null);
+        Host.Click("XHQManage/格子__/格子(Clone)#1");
         Host.Frame();
         Assert.False(Host.Find("Canvas/TownerSelectBuildPanel/okBtn").GetComponent<Button>().interactable);
         Host.Click("Canvas/TownerSelectBuildPanel/okBtn");
         Assert.Single(XHQManage.Instance.towers);
         Assert.Equal(200, DF.goldXhq);
-        Host.Click("Canvas/TownerSelectBuildPanel/quiteBtn");
+        Host.Toggle("Canvas/TownerSelectBuildPanel/toggle_魔", true);
+        Host.Click("Canvas/TownerSelectBuildPanel/okBtn");
+        Assert.Equal(2, XHQManage.Instance.towers.Count);
+        Assert.Equal(100, DF.goldXhq);
 
         Host.Click("XHQManage/Tr__/XHQSunTr1(Clone)");
         Host.Frame();
         float 攻击 = 塔.pDtXhq.DataTrAtt;
         Host.Click("Canvas/SampleTownInfoPanel/leverUpBtn");
-        Assert.Equal(200 - GameData.Get升级需要的金币(1), DF.goldXhq);
+        Assert.Equal(100 - GameData.Get升级需要的金币(1), DF.goldXhq);
         Assert.Equal(2, 塔.PlayerDataXhq.Lever);
         Assert.True(塔.pDtXhq.DataTrAtt > 攻击);
         Host.Click("Canvas/SampleTownInfoPanel/QuiteBtn");
@@ -104,7 +107,7 @@ public class 副本绿圈Tests
     }
 
     [Fact]
-    public void 绿圈联网_怪满结算_下一步报GreenCircleEnd()
+    public void 绿圈联网_怪满结算_下一步报GreenCircleEnd_次数用完看广告加一次()
     {
         var id = 进绿圈();
         int 次数 = Play.服务器玩家(id).BattleData.GreenCircleTimes;
@@ -116,6 +119,13 @@ public class 副本绿圈Tests
         Assert.True(Host.RunUntil(() => Play.服务器玩家(id).BattleData.GreenCircleTimes == 次数 - 1, 5));
         Host.Run(0.5f);
         Assert.Equal(次数 - 1, DF.XHQLeftTimes);
+
+        Host.Click("Canvas/XHQBackPanel/backBtn");
+        Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel" && GameController.Instance, 15));
+        打开副本();
+        Host.Click(图标 + "xhq(Clone)/watchADS"); // 广告 -> AdsManager -> PangolinGreenCircle
+        Assert.True(Host.RunUntil(() => DF.XHQLeftTimes == 次数, 3));
+        Assert.Equal(次数, Play.服务器玩家(id).BattleData.GreenCircleTimes);
     }
 
     [Fact]

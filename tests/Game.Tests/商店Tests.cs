@@ -56,7 +56,7 @@ public class 商店Tests
     }
 
     [Fact]
-    public void 星辰礼包用魔石买_只能买一次()
+    public void 星辰礼包用魔石买_只能买一次_看广告刷新后再买()
     {
         var id = 商店Play.进主场景(p => p.PlayerData.Diamond = 500);
         var d = Play.服务器玩家(id).PlayerData;
@@ -66,6 +66,9 @@ public class 商店Tests
         Assert.Equal((300L, 1), (d.Diamond, d.ItemCount(500031)));
         Assert.Equal((300L, 1), (DF.playerData.Diamond, DF.bpItemDataDic[500031].count));
         Assert.False(Host.Find(面板 + "startPanel/dimondGift").GetComponent<Button>().interactable);
+        Host.Click(面板 + "refuseStartGiftBtn"); // 广告 -> AdsManager -> RefreshNewBundles
+        Assert.True(Host.RunUntil(() => Host.Find(面板 + "startPanel/dimondGift").GetComponent<Button>().interactable, 3));
+        Assert.False(Host.Find(面板 + "refuseStartGiftBtn").GetComponent<Button>().interactable); // 4 小时后才能再刷
     }
 
     [Fact]
@@ -100,7 +103,6 @@ public class 商店Tests
     public void 看广告得代金券()
     {
         var id = 商店Play.进主场景(p => { });
-        DF.adsTog = true; // 有广告的渠道
         打开("ADSCM");
         Assert.Equal(10, DF.adsNum);
         Host.Click(面板 + "linkBtn");

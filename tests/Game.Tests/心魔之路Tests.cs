@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -7,6 +6,7 @@ public class 心魔之路Tests
 {
     const string 转盘 = "Canvas/ScrBigZhuanPan/";
     const string 押X5 = 转盘 + "yaZhu_/ItemJf(Clone)/JiazhuBtn"; // 第 0 个押注格 (X5)
+    const string 押X15 = 转盘 + "yaZhu_/ItemJf(Clone)#3/JiazhuBtn"; // 第 3 个押注格 (X15)
 
     // MoBtn 只对 VIP 999 显示 (收起再展开按钮组时定); 服务器上给积分, 从主场景点 MoBtn 进转盘
     static string 进心魔之路(int 积分)
@@ -28,18 +28,18 @@ public class 心魔之路Tests
     {
         var id = 进心魔之路(10);
         var 盘 = ScrBigZhuanPan.Instance;
-        Host.Click(押X5);
-        Host.Click(押X5);
+        Host.Click(押X15);
+        Host.Click(押X15);
         Assert.Equal(8, 盘.总分池);
         Host.Click(转盘 + "GoBtn");
         Assert.True(Host.RunUntil(() => 盘.GoBtn.interactable, 60));
         int 格 = 盘.TuList.FindIndex(t => t.强制不消失选中阀); // 转盘停下亮着的格子
         Assert.InRange(格, 0, 29);
-        int 中 = new[] { 1, 8, 13, 19, 25, 28 }.Contains(格) ? 5 * 2 : 0;
+        int 中 = 格 == 12 ? 15 * 2 : 格 == 11 ? 2 * 2 : 0;                     // 押第 3 格的两个格子
         Assert.Equal(中, 盘.得分池);
         Assert.Equal(10 - 2 + 中, Play.服务器玩家(id).PlayerData.TotalScore);
         Assert.Equal(10 - 2 + 中, DF.playerData.TotalScore);
-        Assert.Equal("2", 盘.yaZhuList[0].购买数量Text.text);
+        Assert.Equal("2", 盘.yaZhuList[3].购买数量Text.text);
     }
 
     [Fact]

@@ -6,11 +6,11 @@ public class 活动Tests
 {
     const string 面板 = "Canvas/ActivityPanel(Clone)/";
 
-    static void 打开(string 页签 = null)
+    static void 打开(string 页签)
     {
         Host.Click("Canvas/ScrUILeftPanle/Activity_Btn");
         Host.Run(1f);
-        if (页签 != null) Host.Toggle(面板 + "tabs/" + 页签, true);
+        Host.Toggle(面板 + "tabs/" + 页签, true);
         Host.Run(1f);
     }
 
@@ -19,7 +19,7 @@ public class 活动Tests
     {
         var id = 商店Play.进主场景(p => p.PlayerData.Diamond = 1000);
         var d = Play.服务器玩家(id).PlayerData;
-        打开();
+        打开("cuteNewToggle");
         const string 详情 = 面板 + "npTimeACNode/tipInfo/";
         Host.Toggle(面板 + "npTimeACNode/npTimeACSP/actInfo_iteam(Clone)/Select", true); // 单价 100, 限购 5
         Host.Run(0.5f);
