@@ -53,17 +53,17 @@ namespace UnityEngine
             var parts = path.Trim('/').Split('/');
             GameObject Walk(GameObject start)
             {
-                var t = parts.Skip(1).Aggregate(start.transform, (x, part) => x == null ? null : Step(x, part));
-                return t != null && t.gameObject.activeInHierarchy ? t.gameObject : null;
+                var t = start.transform;
+                foreach (var part in parts.Skip(1))
+                {
+                    var p = part.Split('#'); // "名字#N": 同名兄弟中的第 N 个 (从 0 数)
+                    t = t.children.Where(c => c.gameObject.name == p[0] && !c.destroyed).ElementAtOrDefault(p.Length > 1 ? int.Parse(p[1]) : 0);
+                    if (t == null) return null;
+                }
+                return t.gameObject.activeInHierarchy ? t.gameObject : null;
             }
             return Loop.roots.Where(r => r.name == parts[0] && r.activeInHierarchy).Select(Walk).FirstOrDefault(g => g != null)
                 ?? Loop.LiveObjects(false).Where(g => g.name == parts[0]).Select(Walk).FirstOrDefault(g => g != null);
-        }
-        // 路径的一节 "名字#n": 同名兄弟里的第 n 个 (从 0 数), 如列表里同一预制体的第 n 项
-        static Transform Step(Transform t, string part)
-        {
-            var i = part.LastIndexOf('#');
-            return i < 0 ? t.FindExisting(part) : t.children.Where(c => c.gameObject.name == part.Substring(0, i) && !c.destroyed).ElementAtOrDefault(int.Parse(part.Substring(i + 1)));
         }
         static GameObject Need(string path) => Find(path) ?? throw new InvalidOperationException("No active object at '" + path + "'");
         static void InContext(Action a)
@@ -83,6 +83,7 @@ namespace UnityEngine
                 foreach (var h in g.GetComponents<IPointerClickHandler>()) if (!(h is Behaviour b) || b.isActiveAndEnabled) { done = true; Loop.Guard(() => h.OnPointerClick(data)); }
                 if (!done) foreach (var h in g.GetComponents<IPointerDownHandler>()) if (!(h is Behaviour b) || b.isActiveAndEnabled) { done = true; Loop.Guard(() => h.OnPointerDown(data)); }
             });
+            if (!done) { MouseTarget(g); Key(KeyCode.Mouse0); } // 没有指针事件: 鼠标在它上面按下抬起 (场景里的塔由 RayManager 选中)
             return done;
         }
 

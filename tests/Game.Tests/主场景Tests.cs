@@ -55,7 +55,6 @@ public class 主场景Tests
     public void Boss_开打_打完胜利领奖_看广告翻倍()
     {
         var id = 进主场景(p => p.PlayerData.Gold = 217);                                     // 1 层: 太阳塔 5 级才能打 Boss; 1->5 级共 217 金
-        DF.adsTog = true;                                                                  // 带广告的渠道
         var 服 = Play.服务器玩家(id);
         var 塔 = 服.TowersData[0];
         for (int lv = 2; lv <= 5; lv++)
@@ -129,16 +128,14 @@ public class 主场景Tests
         Assert.NotNull(Host.Find("Canvas/ScrUILeftPanle/GoBoos_Btn_不满足"));
         var 右 = ScrUIRightPanle.Instance;
         Assert.Equal(0, GameData.tid);
-        Host.MouseTarget(Host.Find("ScrTrManageCC/ArrowTower_"));
-        Host.Key(KeyCode.Mouse0);
+        Host.Click("ScrTrManageCC/ArrowTower_");                                          // 鼠标点塔: RayManager 选中
         Host.Frame(); Host.Frame();
         Assert.Equal(2, 右.TrID);
         Assert.Equal(2, GameData.tid);
         Assert.Equal(((long)DF.pDt.DataTrAtt[2]).ToString(), 文字("Canvas/ScrUIRightPanle/AtkPoint_Text"));
         Assert.Equal(DF.pDt.DataTrAttRG[2].ToString("F2"), 文字("Canvas/ScrUIRightPanle/AtkRgPoint_Text"));
         Assert.Equal("LV:" + DF.playerData.Lever[2], 文字("Canvas/ScrUIRightPanle/LvVl_Text"));
-        Host.MouseTarget(Host.Find("ScrTrManageCC"));                                      // 不是塔: 不换
-        Host.Key(KeyCode.Mouse0);
+        Host.Click("ScrTrManageCC");                                                       // 不是塔: 不换
         Host.Frame(); Host.Frame();
         Assert.Equal(2, 右.TrID);
     }
