@@ -8,10 +8,17 @@ public static class 活动Play
 {
     public const string 详情 = "Canvas/ActivityPanel(Clone)/npTimeACNode/tipInfo/";
 
-    public static void 打开选中(int 道具)
+    public static void 打开(string 页签)
     {
         Host.Click("Canvas/ScrUILeftPanle/Activity_Btn");
         Host.Run(1f);
+        Host.Toggle("Canvas/ActivityPanel(Clone)/tabs/" + 页签, true);
+        Host.Run(1f);
+    }
+
+    public static void 打开选中(int 道具)
+    {
+        打开("cuteNewToggle");
         Host.Toggle("Canvas/ActivityPanel(Clone)/npTimeACNode/npTimeACSP/actInfo_iteam(Clone)#" + Array.FindIndex(DF.productList, x => x.ItemId == 道具) + "/Select", true);
     }
 
@@ -31,20 +38,12 @@ public class 活动Tests
 {
     const string 面板 = "Canvas/ActivityPanel(Clone)/";
 
-    static void 打开(string 页签)
-    {
-        Host.Click("Canvas/ScrUILeftPanle/Activity_Btn");
-        Host.Run(1f);
-        Host.Toggle(面板 + "tabs/" + 页签, true);
-        Host.Run(1f);
-    }
-
     [Fact]
     public void 买活动商品花魔石_不能超过限购()
     {
         var id = 商店Play.进主场景(p => p.PlayerData.Diamond = 1000);
         var d = Play.服务器玩家(id).PlayerData;
-        打开("cuteNewToggle");
+        活动Play.打开("cuteNewToggle");
         const string 详情 = 面板 + "npTimeACNode/tipInfo/";
         Host.Toggle(面板 + "npTimeACNode/npTimeACSP/actInfo_iteam(Clone)/Select", true); // 单价 100, 限购 5
         Host.Run(0.5f);
@@ -67,7 +66,7 @@ public class 活动Tests
     {
         var id = 商店Play.进主场景(p => { });
         var d = Play.服务器玩家(id).PlayerData;
-        打开("newPlayerToggle");
+        活动Play.打开("newPlayerToggle");
         const string 按钮 = 面板 + "npDataACNode/npDataACSP/np0/getBtn";
         Assert.False(Host.Find(面板 + "npDataACNode/npDataACSP/np1/getBtn").GetComponent<Button>().interactable); // 第二天的
         Host.Click(按钮);
@@ -90,7 +89,7 @@ public class 活动Tests
     {
         var id = 商店Play.进主场景(p => { });
         var d = Play.服务器玩家(id).PlayerData;
-        打开("grownToggle");
+        活动Play.打开("grownToggle");
         const string 节点 = 面板 + "JJLGiftACNode/";
         Assert.False(Host.Find(节点 + "jjlDownNode/down0").GetComponent<Button>().interactable);
         Assert.False(Host.Find(节点 + "jjlUpNode/up1").GetComponent<Button>().interactable); // 第 2 层还没到
