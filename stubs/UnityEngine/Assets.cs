@@ -42,6 +42,20 @@ namespace UnityEngine
         static Node 塔2(string name, int id) => N(name, "ScrTower2CC").Set("ScrTower2CC.TrID", id).Set("ScrTower2CC.XuLi_image", S(4));
         static Node 兵(string name) => N(name, "ScrEnemy_1CC Animator BoxCollider", N("camera_obj").Off()).Set("ScrEnemy_1CC.camera_obj", R(name + "/camera_obj"))
             .Set("ScrEnemy_1CC.hit_eff", S(4)).Set("ScrEnemy_1CC.hit_eff_死亡", S(4)).Set("ScrEnemy_1CC.Textures", S(8));
+        // 背包面板: 四个页签 (道具 普通 高级 顶级) 与格子
+        static Node 背包(string name, string type, Node[] 格子)
+        {
+            var 页签 = new[] { "iteam", "common", "advanced", "top" };
+            var node = N(name, type, N("tipNode", "ToggleGroup", 页签.Select(n => N(n, "Toggle").Set("Toggle.group", R(name + "/tipNode"))).ToArray()), N("objpanel", "", 格子))
+                .Set(type + ".tipNode", R(name + "/tipNode")).Set(type + ".objpanel", R(name + "/objpanel"));
+            foreach (var n in 页签) node.Set(type + "." + n, R(name + "/tipNode/" + n));
+            return node;
+        }
+        // 学技能面板: 选资质的四个开关 (血量 攻击 攻速 范围, code 1~4)
+        static Node 学技能(string name, string 选资质) => N(name, name,
+            N("apGroup", "ToggleGroup", new[] { "hp", "att", "fireRate", "range" }.Select((n, i) => N(n, 选资质 + " Toggle").Set(选资质 + ".code", i + 1)
+                .Set(选资质 + ".select", R(name + "/apGroup/" + n)).Set("Toggle.group", R(name + "/apGroup"))).ToArray()))
+            .Set(name + ".apGroup", R(name + "/apGroup"));
         static string 服务器 => System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
         // 绿圈场景: 联网与单机同一张图, 单机的 XHQManageLocal 与 XHQManage 挂在同一节点 (其 Start 后跑, 本地的初始值为准)
         static Node[] 绿圈(string 管理)
@@ -207,16 +221,8 @@ namespace UnityEngine
             ["Prefabs/eff_jian_re"] = N("eff_jian_re", "ScrEffjianCC").Set("ScrEffjianCC.弓箭类型的数组", S(3)),
             ["UIPanel/GoBossPanel"] = N("GoBossPanel", "ScrUITanChuangPanle"),
             // 背包, 道具, 学技能
-            ["UIPanel/BackPackSys"] = N("BackPackSys", "BackpackSysteam",
-                N("tipNode", "ToggleGroup", new[] { "iteam", "common", "advanced", "top" }.Select(n => N(n, "Toggle").Set("Toggle.group", R("BackPackSys/tipNode"))).ToArray()),
-                N("objpanel", "", X(18, "skill", "SkillBook")))
-                .Set("BackpackSysteam.tipNode", R("BackPackSys/tipNode")).Set("BackpackSysteam.objpanel", R("BackPackSys/objpanel"))
-                .Set("BackpackSysteam.iteam", R("BackPackSys/tipNode/iteam")).Set("BackpackSysteam.common", R("BackPackSys/tipNode/common"))
-                .Set("BackpackSysteam.advanced", R("BackPackSys/tipNode/advanced")).Set("BackpackSysteam.top", R("BackPackSys/tipNode/top")),
-            ["UIPanel/StudySkillPanel"] = N("StudySkillPanel", "StudySkillPanel",
-                N("apGroup", "ToggleGroup", new[] { "hp", "att", "fireRate", "range" }.Select((n, i) => N(n, "SelectTrAPT Toggle").Set("SelectTrAPT.code", i + 1)
-                    .Set("SelectTrAPT.select", R("StudySkillPanel/apGroup/" + n)).Set("Toggle.group", R("StudySkillPanel/apGroup"))).ToArray()))
-                .Set("StudySkillPanel.apGroup", R("StudySkillPanel/apGroup")),
+            ["UIPanel/BackPackSys"] = 背包("BackPackSys", "BackpackSysteam", X(18, "skill", "SkillBook")),
+            ["UIPanel/StudySkillPanel"] = 学技能("StudySkillPanel", "SelectTrAPT"),
             // 聊天 与 设置
             ["UIPanel/SetPanel"] = N("SetPanel", "SetPanel",
                 new[] { "qualityImages:hightQuality centerQuality lowQuality", "chartlet:hightchartlet centerchartlet lowchartlet", "enemyNumLv:top hight center low" }
@@ -302,16 +308,9 @@ namespace UnityEngine
             ["Towers/XHQArrowTr1"] = N("XHQArrowTr1", "XHQTower"),
             ["Towers/XHQCannonTr1"] = N("XHQCannonTr1", "XHQTower"),
             ["Prefabs/eff_jian_XHQ"] = N("eff_jian_XHQ", "ScrEff_paowuxian_TongYong"),
-            ["UIPanel/BackPackSysXHQ"] = N("BackPackSysXHQ", "BackpackSysteamXHQ",
-                N("tipNode", "ToggleGroup", new[] { "iteam", "common", "advanced", "top" }.Select(n => N(n, "Toggle").Set("Toggle.group", R("BackPackSysXHQ/tipNode"))).ToArray()),
-                N("objpanel", "", Enumerable.Range(0, 18).Select(i => N("skill" + i, "SkillBookXHQ", N("IsSelect", "Toggle")).Set("SkillBookXHQ.select", R("BackPackSysXHQ/objpanel/skill" + i + "/IsSelect"))).ToArray()))
-                .Set("BackpackSysteamXHQ.tipNode", R("BackPackSysXHQ/tipNode")).Set("BackpackSysteamXHQ.objpanel", R("BackPackSysXHQ/objpanel"))
-                .Set("BackpackSysteamXHQ.iteam", R("BackPackSysXHQ/tipNode/iteam")).Set("BackpackSysteamXHQ.common", R("BackPackSysXHQ/tipNode/common"))
-                .Set("BackpackSysteamXHQ.advanced", R("BackPackSysXHQ/tipNode/advanced")).Set("BackpackSysteamXHQ.top", R("BackPackSysXHQ/tipNode/top")),
-            ["UIPanel/StudySkillPanelXHQ"] = N("StudySkillPanelXHQ", "StudySkillPanelXHQ",
-                N("apGroup", "ToggleGroup", new[] { "hp", "att", "fireRate", "range" }.Select((n, i) => N(n, "SelectTrAPTXHQ Toggle").Set("SelectTrAPTXHQ.code", i + 1)
-                    .Set("SelectTrAPTXHQ.select", R("StudySkillPanelXHQ/apGroup/" + n)).Set("Toggle.group", R("StudySkillPanelXHQ/apGroup"))).ToArray()))
-                .Set("StudySkillPanelXHQ.apGroup", R("StudySkillPanelXHQ/apGroup")),
+            ["UIPanel/BackPackSysXHQ"] = 背包("BackPackSysXHQ", "BackpackSysteamXHQ",
+                Enumerable.Range(0, 18).Select(i => N("skill" + i, "SkillBookXHQ", N("IsSelect", "Toggle")).Set("SkillBookXHQ.select", R("BackPackSysXHQ/objpanel/skill" + i + "/IsSelect"))).ToArray()),
+            ["UIPanel/StudySkillPanelXHQ"] = 学技能("StudySkillPanelXHQ", "SelectTrAPTXHQ"),
         };
     }
 }
