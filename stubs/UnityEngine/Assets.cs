@@ -56,6 +56,9 @@ namespace UnityEngine
             N("apGroup", "ToggleGroup", new[] { "hp", "att", "fireRate", "range" }.Select((n, i) => N(n, 选资质 + " Toggle").Set(选资质 + ".code", i + 1)
                 .Set(选资质 + ".select", R(name + "/apGroup/" + n)).Set("Toggle.group", R(name + "/apGroup"))).ToArray()))
             .Set(name + ".apGroup", R(name + "/apGroup"));
+        // 副本图标: 看广告按钮默认隐藏 (只有绿圈在次数用完时显示)
+        static Node 副本(string name, string type) => N(name, "FuBenIconInfo", N("watchADS", "Button").Off())
+            .Set("FuBenIconInfo._type", type).Set("FuBenIconInfo.watchADS", R(name + "/watchADS"));
         static string 服务器 => System.Environment.GetEnvironmentVariable("GAME_SERVER_HOST") ?? "127.0.0.1";
         // 绿圈场景: 联网与单机同一张图, 单机的 XHQManageLocal 与 XHQManage 挂在同一节点 (其 Start 后跑, 本地的初始值为准)
         static Node[] 绿圈(string 管理)
@@ -193,9 +196,10 @@ namespace UnityEngine
                     .Set("ChatPanel.towerMiniInfo", R("GameManager/ChatPanel/towerMiniInfo")),
                 N("AudioManager", "AudioManager"),
                 N("noticeboard", "", N("noticeboardText_smo", "Text"), N("noticeboardText_big", "Text"), N("closeBtn", "Button"), N("oKBtn", "Button"), N("noBtn", "Button")).Off(),
-                N("victoryPanel").Off(), N("awardIteampanel", "", N("vectoryImage", "Image").Off()).Off(), N("adsX2Btn", "Button").Off(), N("waitingPanel").Off())
+                N("victoryPanel").Off(), N("awardIteampanel", "", N("vectoryImage", "Image").Off(), N("adsX2Btn", "Button").Off(), N("okBtn_awardIteampanel", "Button")).Off(), N("waitingPanel").Off())
                 .Set("GameManager.victoryPanel", R("GameManager/victoryPanel")).Set("GameManager.awardIteampanel", R("GameManager/awardIteampanel"))
-                .Set("GameManager.adsX2Btn", R("GameManager/adsX2Btn")).Set("GameManager.waitingPanel", R("GameManager/waitingPanel"))
+                .Set("GameManager.adsX2Btn", R("GameManager/awardIteampanel/adsX2Btn")).Set("GameManager.okBtn_awardIteampanel", R("GameManager/awardIteampanel/okBtn_awardIteampanel"))
+                .Set("GameManager.waitingPanel", R("GameManager/waitingPanel"))
                 .Set("GameManager.vectoryImage", R("GameManager/awardIteampanel/vectoryImage"))
                 .Set("GameManager.noticeboard", R("GameManager/noticeboard")).Set("GameManager.noticeboardText_smo", R("GameManager/noticeboard/noticeboardText_smo"))
                 .Set("GameManager.noticeboardText_big", R("GameManager/noticeboard/noticeboardText_big")).Set("GameManager.closeBtn", R("GameManager/noticeboard/closeBtn"))
@@ -295,10 +299,10 @@ namespace UnityEngine
             // 心魔之路
             ["ScrBigZhuanPan.tuScrTu"] = N("ItemJf", "ScrTu"),
             // 副本与绿圈
-            ["FubenPanel.muo"] = N("muo", "FuBenIconInfo").Set("FuBenIconInfo._type", "心魔之路"),
-            ["FubenPanel.cjg"] = N("cjg", "FuBenIconInfo").Set("FuBenIconInfo._type", "藏经阁"),
-            ["FubenPanel.xhq"] = N("xhq", "FuBenIconInfo").Set("FuBenIconInfo._type", "绿圈"),
-            ["FubenPanel.luMaster"] = N("luMaster", "FuBenIconInfo").Set("FuBenIconInfo._type", "鹿大师"),
+            ["FubenPanel.muo"] = 副本("muo", "心魔之路"),
+            ["FubenPanel.cjg"] = 副本("cjg", "藏经阁"),
+            ["FubenPanel.xhq"] = 副本("xhq", "绿圈"),
+            ["FubenPanel.luMaster"] = 副本("luMaster", "鹿大师"),
             ["XHQMapCreate.小格子z[0]"] = N("格子", "XHXCubeClickEvent MeshRenderer"),
             ["XHQMapCreate.小格子z[1]"] = N("地面", "MeshRenderer"),
             ["XHQEnemyCreateCC.EnemyObj_list"] = N("XHQEnemy", "XHQEnemy Animator").Set("XHQEnemy.左手", S(9)).Set("XHQEnemy.右手", S(6)).Set("XHQEnemy.手臂", S(4))

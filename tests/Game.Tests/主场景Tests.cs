@@ -89,7 +89,7 @@ public class 主场景Tests
         Host.Click("GameManager(Clone)/victoryPanel/button");
         Assert.Equal("2000", 文字("GameManager(Clone)/coinsNum"));
         long 金 = 服.PlayerData.Gold, 钻 = 服.PlayerData.Diamond;
-        Host.Click("GameManager(Clone)/adsX2Btn");
+        Host.Click("GameManager(Clone)/awardIteampanel/adsX2Btn");
         Assert.True(Host.RunUntil(() => DF.playerData.DataGold == 金 + 2000, 5));
         Assert.Equal(钻 + 10, 服.PlayerData.Diamond);
         Assert.Equal("4000", 文字("GameManager(Clone)/coinsNum"));
