@@ -24,8 +24,8 @@ namespace GameServer
             NB(3, BundleCurrencyType.Diamond, 200, 500031, 1), NB(4, BundleCurrencyType.Voucher, 10, 500001, 1),
             NB(5, BundleCurrencyType.Charge, 6, 500041, 1),
         };
-        // 活动商品: SaleNum 发售的件数, LeftNum 全服还剩的件数 (客户端显示 "库存 : LeftNum / SaleNum")
-        static readonly Product[] 商品 =
+        // 活动商品: SaleNum 发售的件数, LeftNum 全服还剩的件数 (客户端显示 "库存 : LeftNum / SaleNum"); GM 工具可新增
+        internal static readonly List<Product> 商品 = new List<Product>
         {
             new Product { Amount = 1, ItemId = 500031, SaleNum = 99, LeftNum = 99, OriginalPrice = 200, CurrentPrice = 100, LimitTimes = 5, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
             new Product { Amount = 2, ItemId = 500041, SaleNum = 99, LeftNum = 99, OriginalPrice = 1000, CurrentPrice = 500, LimitTimes = 1, ExpireDate = DateTime.Today.AddYears(1), IsShow = true },
@@ -298,7 +298,7 @@ namespace GameServer
             return R(r);
         }
 
-        public UnaryResult<Product[]> ProductList() => R(商品);
+        public UnaryResult<Product[]> ProductList() { lock (商品) return R(商品.ToArray()); }
 
         public UnaryResult<Dictionary<int, int>> LoadProductLimit() => R(new Dictionary<int, int>(S(P).Bought));
 
@@ -306,7 +306,8 @@ namespace GameServer
         {
             var p = P;
             var s = S(p);
-            var g = 商品.FirstOrDefault(x => x.Amount == id);
+            Product g;
+            lock (商品) g = 商品.FirstOrDefault(x => x.Amount == id);
             if (g == null || count <= 0 || g.ExpireDate < DateTime.Now) return R(new ProductResponse { Result = -1 });
             if (p.PlayerData.Diamond < (long)g.CurrentPrice * count) return R(new ProductResponse { Result = -2 });
             s.Bought.TryGetValue(id, out var n);

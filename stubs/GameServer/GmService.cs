@@ -2,6 +2,7 @@
 using System;
 using System.Linq;
 using ChatApp.Server;
+using ChatApp.Shared;
 using ChatApp.Shared.Services;
 using MagicOnion;
 using MessagePack;
@@ -16,9 +17,13 @@ namespace GameServer
 
         public UnaryResult<int> SaveServerData() => UnaryResult.FromResult(1);
 
-        // 活动商品表是固定的, 不接受新增
+        // 新增活动商品: 编号接在表后, 库存为发售件数, 到 dateTime 结束
         public UnaryResult<int> AddProductAsync(int itemId, int saleNum, int oriPrice, int curPrice, int limitTimes, DateTime dateTime)
-            => UnaryResult.FromResult(-1);
+        {
+            lock (GameService.商品) GameService.商品.Add(new Product { Amount = GameService.商品.Count + 1, ItemId = itemId, SaleNum = saleNum, LeftNum = saleNum,
+                OriginalPrice = oriPrice, CurrentPrice = curPrice, LimitTimes = limitTimes, ExpireDate = dateTime, IsShow = true });
+            return UnaryResult.FromResult(1);
+        }
 
         // 全民消耗值: 所有玩家累计消耗的兑换券
         public UnaryResult<int> GetNationalConsumptionValue()

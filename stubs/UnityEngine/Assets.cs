@@ -191,9 +191,13 @@ namespace UnityEngine
         {
             ["NetPanelLocal.netTog"] = N("NetTog", "Toggle", N("Label", "Text")),
             ["NetPanelLocal.GameManger"] = N("GameManager", "GameManager GameMangerText ResManger",
-                N("ChatPanel", "ChatPanel ChatText", N("towerMiniInfo", "TowerMiniInfo"))
+                N("ChatPanel", "ChatPanel ChatText", N("towerMiniInfo", "TowerMiniInfo", N("closeBtn", "Button").OnClick("GameManager/ChatPanel/towerMiniInfo", "TowerMiniInfo.Hide")).Off(),
+                    N("loopScrollRect", "LoopScrollRect").Set("LoopScrollRect.prefab", P("Prefabs/InterChatCell")),
+                    N("outerLoopScrollRect", "LoopScrollRect").Set("LoopScrollRect.prefab", P("Prefabs/OuterChatCell")),
+                    N("systemLoopScrollRect", "LoopScrollRect").Set("LoopScrollRect.prefab", P("Prefabs/SystemChatCell")))
                     .Set("ChatPanel.hornBtns", S(3)).Set("ChatPanel.labelBtns", S(4)).Set("ChatPanel.showTowerBtns", S(4)).Set("ChatPanel.panels", S(4))
-                    .Set("ChatPanel.towerMiniInfo", R("GameManager/ChatPanel/towerMiniInfo")),
+                    .Set("ChatPanel.towerMiniInfo", R("GameManager/ChatPanel/towerMiniInfo")).Set("ChatPanel.loopScrollRect", R("GameManager/ChatPanel/loopScrollRect"))
+                    .Set("ChatPanel.outerLoopScrollRect", R("GameManager/ChatPanel/outerLoopScrollRect")).Set("ChatPanel.systemLoopScrollRect", R("GameManager/ChatPanel/systemLoopScrollRect")),
                 N("AudioManager", "AudioManager"),
                 N("noticeboard", "", N("noticeboardText_smo", "Text"), N("noticeboardText_big", "Text"), N("closeBtn", "Button"), N("oKBtn", "Button"), N("noBtn", "Button")).Off(),
                 N("victoryPanel").Off(), N("awardIteampanel", "", N("vectoryImage", "Image").Off(), N("adsX2Btn", "Button").Off(), N("okBtn_awardIteampanel", "Button")).Off(), N("waitingPanel").Off())
@@ -204,6 +208,9 @@ namespace UnityEngine
                 .Set("GameManager.noticeboard", R("GameManager/noticeboard")).Set("GameManager.noticeboardText_smo", R("GameManager/noticeboard/noticeboardText_smo"))
                 .Set("GameManager.noticeboardText_big", R("GameManager/noticeboard/noticeboardText_big")).Set("GameManager.closeBtn", R("GameManager/noticeboard/closeBtn"))
                 .Set("GameManager.oKBtn", R("GameManager/noticeboard/oKBtn")).Set("GameManager.noBtn", R("GameManager/noticeboard/noBtn")),
+            ["Prefabs/InterChatCell"] = N("InterChatCell", "InterChatCell Button"),
+            ["Prefabs/OuterChatCell"] = N("OuterChatCell", "OuterChatCell"),
+            ["Prefabs/SystemChatCell"] = N("SystemChatCell", "OuterChatCell").Set("OuterChatCell.isSystem", true),
             ["GameManager.hud"] = N("hud", "", N("text", "HudComponent")),
             ["GameManager.skillBook"] = N("skillBook", "SkillBookForAwardPanel", N("IsSelect", "Toggle")),
             // 主场景: 波次, Boss, 塔面板

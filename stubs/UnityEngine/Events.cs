@@ -1,6 +1,7 @@
 // Stand-in for Unity: UnityEngine.Events (UnityAction, UnityEvent).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Events
 {
@@ -10,10 +11,11 @@ namespace UnityEngine.Events
     public abstract class UnityEventBase
     {
         internal readonly List<Delegate> calls = new List<Delegate>();
+        internal readonly List<Delegate> persistent = new List<Delegate>(); // 检视面板连的持久监听: 先于运行时的调用, RemoveAllListeners 不清, 实例化时随物体复制
         public void RemoveAllListeners() => calls.Clear();
         protected void Fire(params object[] args)
         {
-            foreach (var d in calls.ToArray())
+            foreach (var d in persistent.Concat(calls).ToArray())
             {
                 try { d.DynamicInvoke(args); }
                 catch (System.Reflection.TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }

@@ -113,7 +113,10 @@ namespace UnityEngine
             {
                 case null: return null;
                 case Object o: return map != null && map.TryGetValue(o, out var m) ? m : o;
-                case Events.UnityEventBase e: return Activator.CreateInstance(e.GetType());
+                case Events.UnityEventBase e:
+                    var ne = (Events.UnityEventBase)Activator.CreateInstance(e.GetType());
+                    foreach (var d in e.persistent) ne.persistent.Add(Delegate.CreateDelegate(d.GetType(), CopyValue(d.Target, map), d.Method));
+                    return ne;
                 case Array a:
                     var na = (Array)a.Clone();
                     if (!a.GetType().GetElementType().IsValueType) for (int i = 0; i < na.Length; i++) na.SetValue(CopyValue(na.GetValue(i), map), i);

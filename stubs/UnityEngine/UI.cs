@@ -133,12 +133,20 @@ namespace UnityEngine.UI
 
     public class Outline : UIBehaviour { }
 
+    // 循环列表: 每个下标一行, 行由场景表给的行预制体生成, 挂在自身下; 刷新时按插件的做法发 ScrollCellIndex(下标) 给行
     public class LoopScrollRect : UIBehaviour
     {
+        public GameObject prefab;
         public int totalCount { get; set; }
-        public int firstItem { get; private set; }
-        public void RefillCells(int offset = 0) => firstItem = Mathf.Clamp(offset, 0, Math.Max(totalCount - 1, 0));
-        public void RefillCellsFromEnd(int offset = 0) => firstItem = Math.Max(totalCount - 1 - offset, 0);
+        readonly List<GameObject> cells = new List<GameObject>();
+        public void RefillCells(int offset = 0)
+        {
+            while (cells.Count > totalCount) { Destroy(cells[cells.Count - 1]); cells.RemoveAt(cells.Count - 1); }
+            while (cells.Count < totalCount) cells.Add(Instantiate(prefab, transform));
+            for (int i = 0; i < cells.Count; i++)
+                foreach (var c in cells[i].GetComponents<MonoBehaviour>()) Loop.Send(c, "ScrollCellIndex", i);
+        }
+        public void RefillCellsFromEnd(int offset = 0) => RefillCells(offset);
     }
 
     public class GraphicRaycaster : UIBehaviour

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -59,6 +60,33 @@ public class 活动Tests
         商店Play.确定();
         Assert.Equal("已达购买上限", 商店Play.HUD());
         Assert.Equal((700L, 3), (d.Diamond, d.ItemCount(500031)));
+    }
+
+    [Fact]
+    public void GM工具上架的商品_活动中心有售_库存减少_限购()
+    {
+        Play.开始();
+        SceneManager.LoadScene("GM");
+        Host.Frame();
+        const string 工具 = "Canvas/SpecialGMTool/";
+        foreach (var (框, 值) in new[] { ("year", "2099"), ("month", "6"), ("day", "30"), ("hour", "12"), ("minute", "0"), ("second", "0"),
+            ("itemId", "500051"), ("SaleNum", "10"), ("oriPrice", "300"), ("curPrice", "150"), ("limitNum", "2") })
+            Host.Type(工具 + 框 + "InputField", 值);
+        Host.Click(工具 + "addProductBtn");
+        Assert.True(Host.RunUntil(() => Host.Find(工具 + "hudText").GetComponent<Text>().text.Contains("添加商品 500051 : 1"), 5));
+
+        var id = 商店Play.进主场景(p => p.PlayerData.Diamond = 1000);
+        var d = Play.服务器玩家(id).PlayerData;
+        活动Play.打开选中(500051);
+        Host.Run(0.5f);
+        Host.Click(活动Play.详情 + "addBtn");
+        Host.Click(活动Play.详情 + "addBtn");
+        Assert.False(Host.Find(活动Play.详情 + "addBtn").GetComponent<Button>().interactable); // 限购 2
+        Host.Click(活动Play.详情 + "buyBtn");
+        商店Play.确定();
+        Assert.Equal((700L, 2), (d.Diamond, d.ItemCount(500051)));
+        Assert.Equal(8, Array.Find(DF.productList, x => x.ItemId == 500051).LeftNum);
+        Assert.EndsWith(": 8 / 10", Host.Find(活动Play.详情 + "stockNum").GetComponent<Text>().text);
     }
 
     [Fact]

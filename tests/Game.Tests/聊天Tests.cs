@@ -18,11 +18,12 @@ public class 聊天Tests
     class 对方 : IChatHubReceiver
     {
         public IChatHub Hub;
+        public Player Player;
         public readonly ConcurrentQueue<MessageResponse> 收到 = new ConcurrentQueue<MessageResponse>();
         public 对方(string 昵称)
         {
             var id = Play.新账号();
-            GameServer.Store.Players[id] = new Player(id, "abc12345", 昵称, "TapTap");
+            GameServer.Store.Players[id] = Player = new Player(id, "abc12345", 昵称, "TapTap");
             GameServer.Store.Players[id].PlayerData.DicHandling(500071, 9);
             Task.Run(() =>                                                  // 不带引擎主线程的同步上下文
             {
@@ -35,6 +36,8 @@ public class 聊天Tests
         public void OnSendMessage(MessageResponse m) => 收到.Enqueue(m);
         public void OnBroadcast(BroadcastResponse b) { }
     }
+
+    static string 行(string 路径) => Host.Find(面板 + 路径 + "/text")?.GetComponent<Text>().text;
 
     static string 提示() => GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().LastOrDefault()?.Str;
 
@@ -57,7 +60,7 @@ public class 聊天Tests
         Assert.Equal("466 : 98 / 99", Host.Find(活动Play.详情 + "stockNum").GetComponent<Text>().text);   // 服务器上少了一件
         Host.Click(面板 + "sendBtn");
         Assert.True(Host.RunUntil(() => 红.收到.Any(m => m.Message == "大家好" && m.Nickname == "小明" && m.Type == 1), 5));
-        Assert.True(Host.RunUntil(() => ChatPanel.Instance.loopScrollRect.totalCount == 1, 2));           // 自己的话进了列表
+        Assert.True(Host.RunUntil(() => 行("loopScrollRect/InterChatCell(Clone)") == "小明：大家好", 2));       // 自己的话进了列表
         Assert.False(DF.bpItemDataDic.ContainsKey(500071));
         Assert.Equal(0, d.ItemCount(500071));
         Assert.True(Host.RunUntil(() => 提示() == "聊天发送成功", 2));
@@ -65,9 +68,19 @@ public class 聊天Tests
         Assert.False(发送.interactable);   // 12 秒冷却
 
         Assert.Equal(1, 红.Hub.SendMessageAsync("你好", 1).Result);
-        Assert.True(Host.RunUntil(() => ChatPanel.Instance.InterMessageList.Count == 2, 5));
-        Assert.Equal(2, ChatPanel.Instance.loopScrollRect.totalCount);
-        Assert.Equal(1, ChatPanel.Instance.loopScrollRect.firstItem);                                // 滚到最后一条
+        Assert.Equal(1, 红.Hub.SendMessageAsync("点击发送魔法塔", 4).Result);                          // 小红晒她的魔法塔
+        Assert.True(Host.RunUntil(() => 行("outerLoopScrollRect/OuterChatCell(Clone)#2") != null, 5));
+        Host.Frame();
+        Assert.Equal("小红：你好", 行("loopScrollRect/InterChatCell(Clone)#1"));
+        Assert.Equal(行("loopScrollRect/InterChatCell(Clone)#2"), 行("outerLoopScrollRect/OuterChatCell(Clone)#2"));
+        Assert.StartsWith("小红：879", 行("loopScrollRect/InterChatCell(Clone)#2"));
+        Host.Click(面板 + "loopScrollRect/InterChatCell(Clone)#1");                                   // 普通消息点了不开
+        Assert.Null(Host.Find(面板 + "towerMiniInfo"));
+        Host.Click(面板 + "loopScrollRect/InterChatCell(Clone)#2");
+        var 塔 = 红.Player.TowersData[1];
+        Assert.Equal((塔.HpTalent * 1000).ToString("F1") + " / " + (塔.MaxHpTalent * 1000).ToString("F1"), ChatPanel.Instance.towerMiniInfo.hpAp.text);
+        Host.Click(面板 + "towerMiniInfo/closeBtn");
+        Assert.Null(Host.Find(面板 + "towerMiniInfo"));
 
         Time.timeScale = 20;                                                                        // 快进冷却
         Assert.True(Host.RunUntil(() => 发送.interactable, 2));
@@ -85,7 +98,9 @@ public class 聊天Tests
         Play.进主场景();
         var 红 = new 对方("小红");
         红.Hub.SendBroadcast(2, 3000).Wait();                              // 大转盘得分
-        Assert.True(Host.RunUntil(() => ChatPanel.Instance.SystemMessageList.Count > 0, 5));
+        Assert.True(Host.RunUntil(() => 行("systemLoopScrollRect/SystemChatCell(Clone)") != null, 5));
+        Assert.Contains("小红", 行("systemLoopScrollRect/SystemChatCell(Clone)"));
+        Assert.Equal(行("systemLoopScrollRect/SystemChatCell(Clone)"), 行("outerLoopScrollRect/OuterChatCell(Clone)"));
         Host.Frame();
         Assert.True(ChatPanel.Instance.broadcastPanel.activeSelf);
         Assert.Contains("小红", ChatPanel.Instance.txtRectTransform.GetComponent<UnityEngine.UI.Text>().text);

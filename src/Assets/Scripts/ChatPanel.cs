@@ -725,7 +725,7 @@ public class ChatPanel : MonoBehaviour
         }
     }
 
-    static string GetSystemMessage(int towerType)
+    public static string GetSystemMessage(int towerType)
     {
         switch (towerType)
         {

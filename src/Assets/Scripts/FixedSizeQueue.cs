@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// 固定长度的队列, 超出长度时丢掉最早的
@@ -16,6 +17,11 @@ public class FixedSizeQueue<T>
     public int Count
     {
         get { return queue.Count; }
+    }
+
+    public T this[int index]
+    {
+        get { return queue.ElementAt(index); }
     }
 
     public void Enqueue(T item)

@@ -1,6 +1,8 @@
 using System;
 using System.Threading.Tasks;
+using ChatApp.Server;
 using Grpc.Core;
+using MagicOnion.Client;
 using ZendaNix;
 using UnityEngine;
 using UnityEngine.UI;
@@ -207,5 +209,9 @@ public class SpecialGMTool : MonoBehaviour
         int oriPrice = int.Parse(oriPriceInputField.text);
         int curPrice = int.Parse(curPriceInputField.text);
         int limitNum = int.Parse(limitNumInputField.text);
+
+        var channel = new Channel(_host, 6646, ChannelCredentials.Insecure);
+        var result = await MagicOnionClient.Create<IGmService>(channel).AddProductAsync(itemId, saleNum, oriPrice, curPrice, limitNum, date);
+        SetHudText($"添加商品 {itemId} : {result}");
     }
 }
