@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -118,7 +117,7 @@ public class 账号Tests
             Host.Frame();
             Host.Click("Canvas/NickNamePanel(Clone)/ok");                         // 空名字被拒
             Host.Frame();
-            Assert.Equal("890", GameManager.Instance.hudNode.GetComponentsInChildren<HudComponent>().Last().Str);
+            Assert.Equal("890", 商店Play.HUD());
             Host.Type("Canvas/NickNamePanel(Clone)/field", "大侠");
             Host.Click("Canvas/NickNamePanel(Clone)/ok");
             Assert.True(Host.RunUntil(() => DF.playerData.Name == "大侠", 5));
