@@ -509,7 +509,7 @@ public class ScrEnemy_1CC : MonoBehaviour
             base.transform.Translate(translation);
             return;
         }
-        if (副本类型 == 0 && ScrEnemyManageCC.Instance != null && ScrEnemyManageCC.Instance.当前刷波类型 != 0)
+        if (副本类型 == 0 && ScrEnemyManageCC.Instance != null && ScrEnemyManageCC.Instance.当前刷波类型 != 0 && !IsInvoking("使这个敌人自杀"))
         {
             Invoke("使这个敌人自杀", ZendaNix.Utils.GetR(0f, 4f));
         }
@@ -1300,6 +1300,7 @@ public class ScrEnemy_1CC : MonoBehaviour
     public void 火化流程(int cTrID)
     {
         ScrEnemyManageCC.Instance.丛列表移除某个敌人(this);
+        CancelInvoke("使这个敌人自杀");
         if (DF.摄像机是否处于怪物视角 && camera_obj.activeSelf)
         {
             准备切换摄像机_死亡 = true;
