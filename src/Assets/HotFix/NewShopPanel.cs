@@ -321,6 +321,7 @@ public class NewShopPanel : MonoBehaviour
             {
                 vipText.color = Color.white;
                 CheckPanel(ShopType.Vip部);
+                pageNum = 0;
                 CheckVipLv();
             }
             else
@@ -829,7 +830,7 @@ public class NewShopPanel : MonoBehaviour
             var c = DateTime.Now.Subtract(info.RefreshTime.ToLocalTime());
             DF.timeNode = info.RefreshTime.ToLocalTime();
 
-            TimerManager.Instance.AddTimer("refuseStartGiftBtn", (float)c.TotalSeconds,
+            TimerManager.Instance.AddTimer("refuseStartGiftBtn", (float)Math.Abs(c.TotalSeconds),
                 () => { DF.refuseStartGiftBtnLeftTime = false; });
 
             refuseStartGiftBtnText.text = string.Format("{0}:{1}:{2}", Mathf.Abs(c.Hours), Mathf.Abs(c.Minutes),
