@@ -169,7 +169,7 @@ public class TownerSelectBuildPanel : MonoBehaviour
     public void ChangeTransform()
     {
         ChangeIconPosition();
-        int i = Screen.height / 1080;
+        float i = Screen.height / 1080f;
        Vector3 temp = Camera.main.WorldToScreenPoint(mapXY);
         Vector3 newXY = new Vector3(temp.x - Screen.width / 2, temp.y - Screen.height / 2, 0);
         if (newXY.x < 0) { newXY.x += 200 * i; } else { newXY.x -= Screen.width / 8 * i; }
@@ -181,7 +181,7 @@ public class TownerSelectBuildPanel : MonoBehaviour
     }
     private void UpdateBuildTownerPriceList()
     {
-        if (100 * Mathf.Pow(2, DF.已建造塔x的数量Xhq[0]) >= 100000000)
+        if (100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[0]) >= 100000000)
         {
             priceList[0] = 100000000;
         }
@@ -189,7 +189,7 @@ public class TownerSelectBuildPanel : MonoBehaviour
         {
             priceList[0] = 100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[0]);
         }
-        if (100 * Mathf.Pow(2, DF.已建造塔x的数量Xhq[1]) >= 100000000)
+        if (100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[1]) >= 100000000)
         {
             priceList[1] = 100000000;
         }
@@ -197,7 +197,7 @@ public class TownerSelectBuildPanel : MonoBehaviour
         {
             priceList[1] = 100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[1]);
         }
-        if (100 * Mathf.Pow(2, DF.已建造塔x的数量Xhq[2]) >= 100000000)
+        if (100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[2]) >= 100000000)
         {
             priceList[2] = 100000000;
         }
@@ -205,7 +205,7 @@ public class TownerSelectBuildPanel : MonoBehaviour
         {
             priceList[2] = 100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[2]);
         }
-        if (100 * Mathf.Pow(2, DF.已建造塔x的数量Xhq[3]) >= 100000000)
+        if (100 * Mathf.Pow(5, DF.已建造塔x的数量Xhq[3]) >= 100000000)
         {
             priceList[3] = 100000000;
         }
