@@ -45,6 +45,7 @@ public class ActivityIteamInfo : MonoBehaviour
 
     void Update()
     {
+        _time = Mathf.Max(0f, _time - Time.deltaTime);
         if (Environment.TickCount <= nextSendTickCount)
             return;
         time.text = $"{(int)_time / 3600} : {(int)(_time % 3600) / 60} : {(int)(_time % 3600) % 60}";
