@@ -82,6 +82,8 @@ public class AutoStudySkill : MonoBehaviour
             }
             isTakeSkillBookProgress = true;
 
+            try
+            {
             var res = await NetManager.Instance.GameService.TakeSkillBook(tempID, _townID);
             isTakeSkillBookProgress = false;
             switch (res.Result)
@@ -105,6 +107,12 @@ public class AutoStudySkill : MonoBehaviour
                     }
                     IsStudy(tempId, _townID, tempID);
                     break;
+            }
+            }
+            catch (Exception e)
+            {
+                isTakeSkillBookProgress = false;
+                Debug.LogException(e);
             }
         }
         else
