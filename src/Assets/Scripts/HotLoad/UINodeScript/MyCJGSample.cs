@@ -378,7 +378,7 @@ public class MyCJGSample : MonoBehaviour
 
     public void NetResultCheckSample(List<NetCjgSample> netlist, List<MyCjgSampleGroup> myList, int index)
     {
-        if(netlist.Count==0 || netlist[0].iteamID <=0  ||myList.Count ==0 ||myList[0].cjgSamples[0].iteam<=0)
+        if(netlist.Count==0 || netlist[0].iteamID <=0  ||myList.Count <= index ||myList[index].cjgSamples[0].iteam<=0)
         {
             return;
         }
@@ -413,6 +413,7 @@ public class MyCJGSample : MonoBehaviour
         {
             myList[index].sampleResult.isZJ = true;
         }
+        this.index = index;
         UpdateSampleInfo();
     }
 
