@@ -328,7 +328,7 @@ public class SampleTownInfoPanel : MonoBehaviour
     {
         Debug.Log("UpdateTowerPdt");
 
-        XHQManage.Instance.towers[trIndex].UpdatePDT();
+        xhqTr.UpdatePDT();
     }
 
     #region 牛逼点
