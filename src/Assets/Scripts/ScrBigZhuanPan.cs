@@ -201,8 +201,8 @@ public class ScrBigZhuanPan : MonoBehaviour {
 
             if (lss_压的总数 == 0) {
                 for (int i = 0; i < yaZhuList.Count; i++) {
-                    lss_压的ID组[i] = yaZhuList[i].记忆住数;
-                    if (lss_压的ID组[i] <= 总分池) {
+                    if (yaZhuList[i].记忆住数 <= 总分池) {
+                        lss_压的ID组[i] = yaZhuList[i].记忆住数;
                         yaZhuList[i].家住(lss_压的ID组[i]);
                     }
                 }
@@ -214,6 +214,8 @@ public class ScrBigZhuanPan : MonoBehaviour {
                 if (response != null) {
                     Debug.Log("ls服务器返回!=null");
                     服务器回调方法_跑马灯(response);
+                } else {
+                    GoBtn.interactable = true;
                 }
             } else {
                 // 服务器 返回 用的 虚拟池 这里 值越大 出中奖的可能性越小
