@@ -92,7 +92,7 @@ public class ScrTowerCC : MonoBehaviour
         {
             return;
         }
-        if (TrID < 1 || TrID > 3)
+        if (TrID < 0 || TrID > 3)
         {
             return;
         }
