@@ -192,7 +192,7 @@ public class ScrTower2CC : MonoBehaviour
         GameData.返回给释放者的效果BySkJJC(cEyTower2CC);
         GameData.GetTr反噬效果的Bl_BySkJJC(this, cEyTower2CC);
 
-        if (Trdf.HpCur < 0)
+        if (Trdf.HpCur <= 0)
         {
             Trdf.HpCur = 0;
             cEyTower2CC.Trdf.DataDie += 1;
