@@ -1,4 +1,4 @@
-// Stand-in for Unity: Debug, PlayerPrefs, Application, Screen, QualitySettings, Input, Camera, Animator, AudioSource, assets and renderers.
+// Stand-in for Unity: Debug, PlayerPrefs, Application, Screen, QualitySettings, Input (no touches), Camera, Animator, AudioSource, assets and renderers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -113,6 +113,14 @@ namespace UnityEngine
         public static bool GetMouseButtonUp(int button) => up.Contains(KeyCode.Mouse0 + button);
         public static Vector3 mousePosition { get; set; }
         public static int touchCount => 0;
+        public static bool simulateMouseWithTouches { get; set; } = true;
+        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
+    }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public struct Touch
+    {
+        public Vector2 position { get; set; }
+        public TouchPhase phase { get; set; }
     }
 
     public sealed class Camera : Behaviour

@@ -13,9 +13,9 @@ public class JBCheck : MonoBehaviour
         {
             AddSample(Input.mousePosition);
         }
-        if (Application.isMobilePlatform) //判断是否为手机系统平台
+        if (Application.isMobilePlatform && !Input.simulateMouseWithTouches && Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began) //判断是否为手机系统平台
         {
-            AddSample(Input.mousePosition);
+            AddSample(Input.GetTouch(0).position);
         }
     }
     List<Vector3> positions = new List<Vector3>();
