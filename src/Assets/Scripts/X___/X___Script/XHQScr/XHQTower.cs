@@ -20,6 +20,7 @@ public class XHQTower : MonoBehaviour, IPointerClickHandler
             if (value != playerDataXhq)
             {
                 Debug.Log("!??!?!?ccccc");
+                playerDataXhq = value;
                 // 召唤属性改动记录
                 UpdatePDT();
             }
