@@ -841,7 +841,7 @@ public class MarketPanelPageVersion : MonoBehaviour
 
         else
         {
-            if (json.Length == 0)
+            if (json != null && json.Length == 0)
             {
                 //返回空数据
                 DF.isHasNextPage_market = false;
@@ -1221,7 +1221,7 @@ public class MarketPanelPageVersion : MonoBehaviour
         {
             float priceFloat = IteamsPrice(1) * 0.85f;
             price.text = $"{(int) priceFloat}";
-            TradeData cPrice = DF.tradingsDic[selectIteamID];
+            if (!DF.tradingsDic.TryGetValue(selectIteamID, out TradeData cPrice)) return;
             if (priceFloat > 0.8 * cPrice.CurPrice * iteamCount)
             {
                 发送信息 =
