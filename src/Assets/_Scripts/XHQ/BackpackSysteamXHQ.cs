@@ -156,7 +156,7 @@ public class BackpackSysteamXHQ : MonoBehaviour
     public void IntBackPackPanel()
     {
         pageNum = 0;
-        if (DF.packBackSelectNum != 0 && DF.backPackDataXHQ[DF.packBackSelectNum][0].iteams.Count > 0)
+        if (DF.packBackSelectNum != 0 && DF.backPackDataXHQ[DF.packBackSelectNum].Count > 0 && DF.backPackDataXHQ[DF.packBackSelectNum][0].iteams.Count > 0)
         {
             UpdateTipSelect();
         }
