@@ -7,7 +7,7 @@ public class BoxAutoAI : MonoBehaviour
     private void Start()
     {
         target = GameObject.Find("ArrowTower_").transform;
-        Invoke("AutoRecycleBox",3);
+        Invoke("ToggleChange",3);
     }
 
     private void Update()
