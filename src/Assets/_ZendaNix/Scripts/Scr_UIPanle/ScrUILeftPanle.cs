@@ -340,25 +340,36 @@ public class ScrUILeftPanle : MonoBehaviour
             return;
         }
         isGetRewardAsyncProcess = true;
-        var recv = await NetManager.Instance.GameService.GetRewardAsync();
-        isGetRewardAsyncProcess = false;
-        DF.playerData.DataGold=recv.Gold;
-        TimerTotalManger.Instance.toggle = false;
-        DF.totalTime = 0;
-        TimerTotalManger.Instance.toggle = true;
-
-        var dicIteams = recv.ItemDic;
-        if (dicIteams != null && dicIteams.Count>0)
+        try
         {
-            GameManager.Instance.BackPackAddIteamList(dicIteams);
+            var recv = await NetManager.Instance.GameService.GetRewardAsync();
+            isGetRewardAsyncProcess = false;
+            DF.playerData.DataGold=recv.Gold;
+            TimerTotalManger.Instance.toggle = false;
+            DF.totalTime = 0;
+            TimerTotalManger.Instance.toggle = true;
 
-            GameManager.Instance.AwardIteam(5, recv.GetGold,0, dicIteams);
+            var dicIteams = recv.ItemDic;
+            if (dicIteams != null && dicIteams.Count>0)
+            {
+                GameManager.Instance.BackPackAddIteamList(dicIteams);
+
+                GameManager.Instance.AwardIteam(5, recv.GetGold,0, dicIteams);
+            }
+            else
+            {
+                GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(5) + recv.GetGold, 35, 1f, "普通弹窗");
+            }
+            ScrUIRightPanle.Instance.刷新UI金币();
         }
-        else
+        catch (Exception e)
         {
-            GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(5) + recv.GetGold, 35, 1f, "普通弹窗");
+            Debug.LogException(e);
         }
-        ScrUIRightPanle.Instance.刷新UI金币();
+        finally
+        {
+            isGetRewardAsyncProcess = false;
+        }
     }
 
     /// <summary>
@@ -973,7 +984,8 @@ public class ScrUILeftPanle : MonoBehaviour
                     skill_Ids[i].Remove(skill_Id);
                     for (int a = 0; a< skillsBtnGroup_.childCount;a++)
                     {
-                        Destroy(skillsBtnGroup_.GetChild(0).gameObject);
+                        var icon = skillsBtnGroup_.GetChild(a).GetComponent<Skills20000>();
+                        if (icon != null && icon.技能持有者id == i) Destroy(icon.gameObject);
                     }
                 }
             }
@@ -1032,7 +1044,8 @@ public class ScrUILeftPanle : MonoBehaviour
                     skill_Ids[i].Remove(skill_Id);
                     for (int a = 0; a < skillsBtnGroup_.childCount; a++)
                     {
-                        Destroy(skillsBtnGroup_.GetChild(0).gameObject);
+                        var icon = skillsBtnGroup_.GetChild(a).GetComponent<Skills20020>();
+                        if (icon != null && icon.技能持有者id == i) Destroy(icon.gameObject);
                     }
                 }
             }
