@@ -8,7 +8,7 @@ public class ShopPanelLocal : MonoBehaviour
     public Button quiteBtn;
 
     public static ShopPanelLocal Instance;
-    private void OnAwake()
+    private void Awake()
     {
         Instance = this;
     }
