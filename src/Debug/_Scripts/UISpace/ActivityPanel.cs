@@ -197,9 +197,13 @@ public class ActivityPanel : MonoBehaviour
 
                 break;
             case ActivityTipName.在线奖励:
+                for (int i = 0; i < onlineACSP.childCount; i++)
+                {
+                    Destroy(onlineACSP.GetChild(i).gameObject);
+                }
                 foreach (var item in DF.actOnlineTimeList)
                 {
-                    GameObject go = Instantiate(actInfo_time, npTimeACSP.transform.position, Quaternion.identity, npTimeACSP);
+                    GameObject go = Instantiate(actInfo_time, onlineACSP.transform.position, Quaternion.identity, onlineACSP);
                     go.transform.localScale = Vector3.one;
                     go.GetComponent<ActivityOnlineTimeInfo>().UpdateActivityInfo(item);
                 }
@@ -246,7 +250,7 @@ public class ActivityPanel : MonoBehaviour
             case ActivityTipName.在线奖励:
                 for (int i = 0; i < DF.actOnlineTimeList.Count; i++)
                 {
-                    npTimeACSP.GetChild(i).GetComponent<ActivityOnlineTimeInfo>().UpdateActivityInfo(DF.actOnlineTimeList[i]);
+                    onlineACSP.GetChild(i).GetComponent<ActivityOnlineTimeInfo>().UpdateActivityInfo(DF.actOnlineTimeList[i]);
                 }
                 break;
             case ActivityTipName.成长礼包:
