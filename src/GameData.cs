@@ -389,7 +389,7 @@ public static class GameData
         DF.playerData.SpotSurplus_yg[cTrID] += -cValue;
         AudioManager.Instance.PlayAudioEffect("升级音效", 0.3f, 2);
         DF.pDt = GameData.LoadingPDtByTCP(DF.playerData);
-        GameData.AddHpCur(cTrID, -(int)(cValue * DataConfig.TrUpHpAddNum[cTrID]));
+        GameData.AddHpCur(cTrID, (int)(cValue * DataConfig.TrUpHpAddNum[cTrID]));
     }
 
     /// <summary>
@@ -1766,6 +1766,12 @@ public static class GameData
             {
                 float ls_hp = (float)(DF.pDt.DataTrHpMax[cTrID] * bl + 30);
                 DF.playerData.HpCur[i] += ls_hp;
+                if (DF.playerData.HpCur[i] >= DF.pDt.DataTrHpMax[i])
+                {
+                    DF.playerData.HpCur[i] = DF.pDt.DataTrHpMax[i];
+                }
+                ScrTrManageCC.Instance.Tr_z[i].LoadHpCur(DF.playerData.HpCur[i]);
+                ScrUIRightPanle.Instance.Set某个塔的HPCurUI(i, GetTrHpBl(i));
                 UIManageCC.Instance.飙血ShowFloatingText(ScrTrManageCC.Instance.Tr_z[i].transform.position, "+" + (int)ls_hp, new Color(0, 255, 0), 1.5f);
             }
         }
@@ -1780,7 +1786,16 @@ public static class GameData
             for (int i = 0; i < 4; i++)
             {
                 float ls_hp = (float)(DF.pDt.DataTrHpMax[cTrID] * ls_bl + 1);
-                DF.playerData.HpCur[i] += ls_hp;
+                ScrTower2CC tempTr2CC;
+                if (cFamily == 0)
+                    tempTr2CC = JJCManagerCC.Instance.pTr_z[i];
+                else
+                    tempTr2CC = JJCManagerCC.Instance.eTr_z[i];
+                tempTr2CC.Trdf.HpCur += ls_hp;
+                if (tempTr2CC.Trdf.HpCur >= tempTr2CC.Trdf.HpMax)
+                {
+                    tempTr2CC.Trdf.HpCur = tempTr2CC.Trdf.HpMax;
+                }
                 if (JJCUIManagerCC.Instance.辐照toggle.isOn)
                 {
                     Transform tempTs;
