@@ -545,7 +545,11 @@ namespace ZendaNix
                     }
                 }
 
-                if (!c在黑名单)
+                if (!c在黑名单 && cList导出的数.Contains(cShu))
+                {
+                    i++;
+                }
+                else if (!c在黑名单)
                 {
                     cList导出的数.Add(cShu);
                 }
@@ -1362,7 +1366,7 @@ namespace ZendaNix
 
             for (int i = 0; i < 3; i++)
             {
-                if (c是否受到多本书降低效果)
+                if (c是否受到多本书降低效果 && cSum[i] > 0)
                 {
                     for (int e = 0; e < 12; e++)
                     {
