@@ -41,8 +41,9 @@ public class ScrPoolManger : MonoBehaviour {
 		if (pool.ContainsKey(objName) && pool[objName].Count > 0) {
 			GameObject call_obj = pool[objName][0] as GameObject;
 			pool[objName].Remove(call_obj);//把对象从对列中移除
-			if (call_obj != null)
-				call_obj.SetActive(true);//激活对象
+			if (call_obj == null)
+				return OutPool(objName, c碰撞盒检查);
+			call_obj.SetActive(true);//激活对象
 			if (c碰撞盒检查)
 			{
 				var c碰撞盒 = call_obj.GetComponent<BoxCollider>();
