@@ -32,16 +32,16 @@ public class ScrEff_paowuxian_TongYong : MonoBehaviour
     void FixedUpdate()
     {
         //计算初速度
-        this.jianSpeed = new Vector3(
+        if (dTime == 0) this.jianSpeed = new Vector3(
         (目标Pos.x - this.transform.position.x) / jianTime,
-        (1.5f - this.transform.position.y) / jianTime - 0.5f * this.重力,
+        (1.5f - this.transform.position.y) / jianTime - 0.5f * this.重力 * jianTime,
          (目标Pos.z - this.transform.position.z) / jianTime);
         //更新箭的状态
         Gravity.y = 重力 * (dTime += Time.fixedDeltaTime); //v=gt
         //更新箭的位置
-        this.transform.Translate(jianSpeed * Time.fixedDeltaTime);
+        this.transform.Translate(jianSpeed * Time.fixedDeltaTime, Space.World);
        //落体
-        this.transform.Translate(Gravity * Time.fixedDeltaTime);
+        this.transform.Translate(Gravity * Time.fixedDeltaTime, Space.World);
       
         this.transform.LookAt(目标Pos);
     }
