@@ -14,7 +14,7 @@ public class ScrEff_sheji : MonoBehaviour
         {
             return;
         }
-        if (Vector3.Distance(目标pos, transform.position) <= 0.3f)
+        if (Vector3.Distance(目标pos, transform.position) > 0.3f)
         {
             return;
         }
@@ -24,12 +24,13 @@ public class ScrEff_sheji : MonoBehaviour
     void FixedUpdate()
     {
         transform.LookAt(目标pos);
-        transform.Translate(目标pos);
+        transform.Translate(jianSpeed * Time.fixedDeltaTime, Space.World);
     }
     public void 设置落脚点坐标(Vector3 vector3)
     {
         目标pos.x = vector3.x;
         目标pos.y = vector3.y;
         目标pos.z = vector3.z;
+        jianSpeed = (目标pos - transform.position) / jianTime;
     }
 }
