@@ -104,9 +104,9 @@ public class ScrEffjianCC_2 : MonoBehaviour
         //更新箭的状态
         Gravity.y = 重力 * (dTime += Time.fixedDeltaTime); //v=gt
         //更新箭的位置
-        this.transform.Translate(jianSpeed * Time.fixedDeltaTime);
+        this.transform.Translate(jianSpeed * Time.fixedDeltaTime, Space.World);
         //落体
-        this.transform.Translate(Gravity * Time.fixedDeltaTime);
+        this.transform.Translate(Gravity * Time.fixedDeltaTime, Space.World);
         if (transform.localScale.x <= ls_float)
         {
             transform.localScale += new Vector3(0.04f, 0.04f, 0.04f);
