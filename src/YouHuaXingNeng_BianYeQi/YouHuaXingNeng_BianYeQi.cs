@@ -8,7 +8,7 @@ public static class MethodExtension
     public static T GetOrAddComponent<T>(this GameObject go) where T : Component
     {
         T component = go.GetComponent<T>();
-        if ((object)component == null)
+        if (component == null)
         {
             component = go.AddComponent<T>();
         }
@@ -18,7 +18,7 @@ public static class MethodExtension
     public static T GetOrDebComponentCC<T>(this GameObject go) where T : Component
     {
         T component = go.GetComponent<T>();
-        if ((object)component == null)
+        if (component == null)
         {
             Debug.LogError("找不到范性 t" + typeof(T));
         }
