@@ -104,7 +104,7 @@ public class CJGMiniPanel : MonoBehaviour
     {
         foreach (var myBook in DF.myCJGSamples)
         {
-            if (myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) + 1 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) + 2 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) - 1 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) - 2)
+            if (DF.CJGNetInfos[0].iteamID > 0 && (myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) + 1 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) + 2 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) - 1 || myBook.cjgSamples[0].iteam == (DF.CJGNetInfos[0].iteamID) - 2))
             {
                 DF.CJGNetInfos[0].hasWin = true;
             }
@@ -113,7 +113,7 @@ public class CJGMiniPanel : MonoBehaviour
             {
                 for (int j = 1; j < DF.CJGNetInfos.Count; j++)
                 {
-                    if (myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) + 1 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) + 2 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) - 1 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) - 2)
+                    if (DF.CJGNetInfos[j].iteamID > 0 && (myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) + 1 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) + 2 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) - 1 || myBook.cjgSamples[i].iteam == (DF.CJGNetInfos[j].iteamID) - 2))
                     {
                         DF.CJGNetInfos[j].hasWin = true;
                     }
