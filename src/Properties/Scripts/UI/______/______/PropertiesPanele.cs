@@ -640,7 +640,7 @@ public class PropertiesPanele : MonoBehaviour
 
     public void UpdateTowerPdt()
     {
-        XHQManage.Instance.towers[trIndex].UpdatePDT();
+        XHQManage.Instance.towers.Find(t => t.PlayerDataXhq == townerData).UpdatePDT();
     }
 
     public void 刷新资质()
