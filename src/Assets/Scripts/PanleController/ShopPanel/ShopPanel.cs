@@ -10,7 +10,7 @@ public class ShopPanel : MonoBehaviour
     public Sprite shopPanelTitle_chinese;
     public Button quiteBtn;
     public static ShopPanel Instance;
-    private void OnAwake()
+    private void Awake()
     {
         Instance = this;
     }
