@@ -1258,8 +1258,15 @@ public class GameManager : MonoBehaviour
             }
 
             isTakeSkillBookProcess = true;
-            ChatApp.Shared.TakeSkillBookResponse resp = await NetManager.Instance.GameService.TakeSkillBook(_iteamID, _townID);
-            isTakeSkillBookProcess = false;
+            ChatApp.Shared.TakeSkillBookResponse resp;
+            try
+            {
+                resp = await NetManager.Instance.GameService.TakeSkillBook(_iteamID, _townID);
+            }
+            finally
+            {
+                isTakeSkillBookProcess = false;
+            }
 
             if (resp == null)
             {
@@ -1551,8 +1558,15 @@ public class GameManager : MonoBehaviour
                 return;
             }
             isExchangeBundlesProcess = true;
-            ChatApp.Shared.ExchangeResponse resp = await NetManager.Instance.GameService.ExchangeBundles(info.Id);
-            isExchangeBundlesProcess = false;
+            ChatApp.Shared.ExchangeResponse resp;
+            try
+            {
+                resp = await NetManager.Instance.GameService.ExchangeBundles(info.Id);
+            }
+            finally
+            {
+                isExchangeBundlesProcess = false;
+            }
             if (resp != null)
             {
                 GetNetGifts();
@@ -2189,8 +2203,15 @@ public class GameManager : MonoBehaviour
                 return;
             }
             isBossEndAgainProcess = true;
-            var resp = await NetManager.Instance.GameService.BossEndAgain(DF.isSkip);
-            isBossEndAgainProcess = false;
+            ChatApp.Shared.BossEndResponse resp;
+            try
+            {
+                resp = await NetManager.Instance.GameService.BossEndAgain(DF.isSkip);
+            }
+            finally
+            {
+                isBossEndAgainProcess = false;
+            }
 
             if (resp.Result == -1)
             {

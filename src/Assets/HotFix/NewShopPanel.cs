@@ -794,8 +794,15 @@ public class NewShopPanel : MonoBehaviour
         }
 
         isGetMonthlyCardRewardProcess = true;
-        var result = await NetManager.Instance.GameService.GetMonthlyCardReward();
-        isGetMonthlyCardRewardProcess = false;
+        MonthlyCardResponse result;
+        try
+        {
+            result = await NetManager.Instance.GameService.GetMonthlyCardReward();
+        }
+        finally
+        {
+            isGetMonthlyCardRewardProcess = false;
+        }
         if (result != null)
         {
             monthCardData = result;
@@ -899,8 +906,15 @@ public class NewShopPanel : MonoBehaviour
         }
 
         isPayNewBundleProcess = true;
-        var result = await NetManager.Instance.GameService.PayNewBundle(bundleIndex);
-        isPayNewBundleProcess = false;
+        NewBundleResponse result;
+        try
+        {
+            result = await NetManager.Instance.GameService.PayNewBundle(bundleIndex);
+        }
+        finally
+        {
+            isPayNewBundleProcess = false;
+        }
         if (result != null)
         {
             GameManager.Instance.CheckLBResult(result);

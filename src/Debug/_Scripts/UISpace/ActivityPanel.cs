@@ -405,9 +405,15 @@ public class ActivityPanel : MonoBehaviour
         isGetGeneralTokenRewardProcess = true;
 
 
-        var data = await NetManager.Instance.GameService.GetGeneralTokenReward(type, int.Parse(layer));
-
-        isGetGeneralTokenRewardProcess = false;
+        GeneralTokenResponse data;
+        try
+        {
+            data = await NetManager.Instance.GameService.GetGeneralTokenReward(type, int.Parse(layer));
+        }
+        finally
+        {
+            isGetGeneralTokenRewardProcess = false;
+        }
         if (data != null)
         {
             GameManager.Instance.JJLCheckResult(data);

@@ -126,9 +126,15 @@ public class MyCJGSample : MonoBehaviour
 
         isGetRunLotteryProcess = true;
 
-        var response = await NetManager.Instance.GameService.RunLottery(DF.myCJGSamples[index].indexID);
-
-        isGetRunLotteryProcess = false;
+        ChatApp.Shared.LotteryResponse response;
+        try
+        {
+            response = await NetManager.Instance.GameService.RunLottery(DF.myCJGSamples[index].indexID);
+        }
+        finally
+        {
+            isGetRunLotteryProcess = false;
+        }
 
         if (response != null)
         {

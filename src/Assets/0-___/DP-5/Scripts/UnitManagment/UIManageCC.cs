@@ -307,9 +307,15 @@ public class UIManageCC : MonoBehaviour
         isBossEndProgress = true;
 
         //发送消息
-        BossEndResponse response = await NetManager.Instance.GameService.BossEnd();
-
-        isBossEndProgress = false;
+        BossEndResponse response;
+        try
+        {
+            response = await NetManager.Instance.GameService.BossEnd();
+        }
+        finally
+        {
+            isBossEndProgress = false;
+        }
 
         if (response == null)
         {

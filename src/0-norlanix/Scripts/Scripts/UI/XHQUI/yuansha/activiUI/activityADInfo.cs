@@ -42,8 +42,15 @@ public class activityADInfo : MonoBehaviour
 		}
 		_isRewarding = true;
 		DF.RewardType = num;
-		PangolinResponse pangolinResponse = await NetManager.Instance.GameService.PangolinReward(num);
-		_isRewarding = false;
+		PangolinResponse pangolinResponse;
+		try
+		{
+			pangolinResponse = await NetManager.Instance.GameService.PangolinReward(num);
+		}
+		finally
+		{
+			_isRewarding = false;
+		}
 		if (pangolinResponse != null)
 		{
 			GameManager.Instance.AwardPanel(pangolinResponse.ItemDic);

@@ -37,8 +37,15 @@ public class activityNPInfo : MonoBehaviour
 			return;
 		}
 		_isCuteNew = true;
-		CuteNewResponse cuteNewResponse = await NetManager.Instance.GameService.CuteNewRewards(type);
-		_isCuteNew = false;
+		CuteNewResponse cuteNewResponse;
+		try
+		{
+			cuteNewResponse = await NetManager.Instance.GameService.CuteNewRewards(type);
+		}
+		finally
+		{
+			_isCuteNew = false;
+		}
 		if (cuteNewResponse != null)
 		{
 			switch (cuteNewResponse.Result)
