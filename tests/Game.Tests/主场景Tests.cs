@@ -68,8 +68,10 @@ public class 主场景Tests
         Host.Click("Canvas/ScrUIRightPanle/UpLv_Button");
         Host.Run(0.3f);
         Assert.Equal(5, DF.playerData.Lever[0]);
+        double 血 = DF.playerData.HpCur[0];
         Host.Click("Canvas/ScrUIRightPanle/AddPoint_Button_z0");                            // 加一点血量上限
         Assert.True(Host.RunUntil(() => DF.playerData.HpSpot[0] == 5 && 塔.HpPoints == 5, 3));
+        Assert.Equal(Math.Min(血 + (int)DataConfig.TrUpHpAddNum[0], DF.pDt.DataTrHpMax[0]), DF.playerData.HpCur[0]); // 加血量点也加当前血
         Assert.Equal(塔.Points, DF.playerData.SpotSurplus[0]);
         Assert.Equal(((long)DF.pDt.DataTrHpMax[0]).ToString(), 文字("Canvas/ScrUIRightPanle/HpPoint_Text"));
         Assert.True(Host.RunUntil(() => Host.Find("Canvas/ScrUILeftPanle/GoBoos_Btn") != null, 3));
@@ -83,6 +85,7 @@ public class 主场景Tests
         Assert.Equal(1, ScrEnemyManageCC.Instance.当前刷波类型);
         Assert.True(Play.服务器玩家(id).IgnoreData.IsGoingBoss);
         Assert.True(Host.RunUntil(() => UIManageCC.Instance.ui_胜利界面已经打开阀, 40));
+        Assert.True(DF.DataTrAttValue[0] > 0);                                             // 太阳塔也打了
         Assert.Equal(2, 服.Layer);
         Assert.Equal(2, DF.playerData.DataBoNum);
         Assert.Equal(服.PlayerData.Gold, DF.playerData.DataGold);
