@@ -84,30 +84,30 @@ public class AutoStudySkill : MonoBehaviour
 
             try
             {
-            var res = await NetManager.Instance.GameService.TakeSkillBook(tempID, _townID);
-            isTakeSkillBookProgress = false;
-            switch (res.Result)
-            {
-                case -1:
-                    GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(353), 35);
-                    break;
-                case -2:
-                    AudioManager.Instance.PlayAudioEffect("提示_异常提示时_背包不足道具不足等", 1, 1);
-                    GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(296), 35);
-                    GameManager.Instance.ClearItem(tempID);
-                    DF.isAutoStudy = false;
-                    DF.NetBugNum++;
-                    break;
-                case 1:
-                    UseIteam(tempID);
-                    List<int> tempId = new List<int>();
-                    foreach (int id in res.SkillIds)
-                    {
-                        tempId.Add(id);
-                    }
-                    IsStudy(tempId, _townID, tempID);
-                    break;
-            }
+                var res = await NetManager.Instance.GameService.TakeSkillBook(tempID, _townID);
+                isTakeSkillBookProgress = false;
+                switch (res.Result)
+                {
+                    case -1:
+                        GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(353), 35);
+                        break;
+                    case -2:
+                        AudioManager.Instance.PlayAudioEffect("提示_异常提示时_背包不足道具不足等", 1, 1);
+                        GameManager.Instance.OpenMessageBox(Singleton<TextDataManger>.Instance.LocalLanguageDesc(296), 35);
+                        GameManager.Instance.ClearItem(tempID);
+                        DF.isAutoStudy = false;
+                        DF.NetBugNum++;
+                        break;
+                    case 1:
+                        UseIteam(tempID);
+                        List<int> tempId = new List<int>();
+                        foreach (int id in res.SkillIds)
+                        {
+                            tempId.Add(id);
+                        }
+                        IsStudy(tempId, _townID, tempID);
+                        break;
+                }
             }
             catch (Exception e)
             {
