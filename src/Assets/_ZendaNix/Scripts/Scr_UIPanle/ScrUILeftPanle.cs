@@ -343,7 +343,6 @@ public class ScrUILeftPanle : MonoBehaviour
         try
         {
             var recv = await NetManager.Instance.GameService.GetRewardAsync();
-            isGetRewardAsyncProcess = false;
             DF.playerData.DataGold=recv.Gold;
             TimerTotalManger.Instance.toggle = false;
             DF.totalTime = 0;
