@@ -60,7 +60,7 @@ public class 排行竞技Tests
     [Fact]
     public void 竞技场挑战_对手全灭_胜负报给服务器()
     {
-        var id = Play.进主场景(安排: p => { foreach (var t in p.TowersData) { t.AtkPoints = 1000; t.SpeedPoints = 100; } }); // 出手快又狠, 战斗短
+        var id = Play.进主场景(安排: p => { foreach (var t in p.TowersData) { t.AtkPoints = 1000; t.SpeedPoints = 100; } p.TowersData[0].SkillList.Add(13003); }); // 出手快又狠, 战斗短; 太阳塔带 13001 三级 (血上限四成)
         var 我 = Play.服务器玩家(id);
         var 对手 = new Player("jjc对手", "abc12345", "对手", "");
         只留(id, new[] { 对手 }, () =>
@@ -73,6 +73,7 @@ public class 排行竞技Tests
             Assert.True(Host.RunUntil(() => SceneManager.GetActiveScene().name == "GameMainPanel", 30));
             Assert.All(JJCManagerCC.Instance.eTr_z, t => Assert.Equal(0, t.Trdf.HpCur));
             Assert.Contains(JJCManagerCC.Instance.pTr_z, t => t.Trdf.HpCur > 0);
+            Assert.All(JJCManagerCC.Instance.pTr_z, t => Assert.True(t.Trdf.HpCur <= t.Trdf.HpMax));
             Assert.Equal((1010, 990, 次数 - 1), (我.RankPoint, 对手.RankPoint, 我.BattleData.ArenaTimes));
             Assert.True(Host.RunUntil(() => DF.jjcNum == 次数 - 1, 3));
             Host.Click("Canvas/ScrUILeftPanle/PVP_Btn");                         // 不用重新登录, 两个面板都是服务器的新积分

@@ -240,6 +240,7 @@ public class ScrTower2CC : MonoBehaviour
             int skLv = Utils.GetSkLv(13001, Trdf.SkIds);
             var blValue = Utils.GetBlByLv(skLv, new float[] { 0.9f, 0.8f, 0.4f });
             Trdf.HpMax *= blValue;
+            Trdf.HpCur *= blValue;
         }
 
 
