@@ -111,7 +111,9 @@ public class 副本绿圈Tests
     {
         var id = 进绿圈();
         int 次数 = Play.服务器玩家(id).BattleData.GreenCircleTimes;
+        Host.Toggle("Canvas/XHQDataInfoManger/isShowHarmEffect", false);
         Host.Toggle("Canvas/XHQDataInfoManger/isShow多怪toggle", true);
+        Assert.False(DF.XHQ伤害文字阀); // 多怪模式不动伤害文字
         下一波();
         下一波();
         Assert.True(Host.RunUntil(() => Host.Find("GameManager(Clone)/结算界面_nextBtn") != null, 15));

@@ -264,13 +264,11 @@ public  class XHQDataInfoManger : MonoBehaviour
 		{
 			if (value)
 			{
-				DF.XHQ伤害文字阀 = true;
 				Debug.LogWarning("打开多怪模式!");
 				GameManager.Instance.ShowHUD(Singleton<TextDataManger>.Instance.LocalLanguageDesc(418));
 			}
 			else
 			{
-				DF.XHQ伤害文字阀 = false;
 				Debug.LogWarning("关闭多怪模式!");
 				GameManager.Instance.ShowHUD(Singleton<TextDataManger>.Instance.LocalLanguageDesc(419));
 			}
