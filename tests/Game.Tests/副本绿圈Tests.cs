@@ -31,6 +31,18 @@ public class 副本绿圈Tests
         return id;
     }
 
+    static void 进单机()
+    {
+        Play.开始();
+        Host.Toggle("Canvas/NetPanelLocal/agreeXY", true);
+        var 服务器 = Host.Find("Canvas/NetPanelLocal/togSNode").transform;
+        服务器.GetChild(1).GetComponent<Toggle>().isOn = true;
+        服务器.GetChild(0).GetComponent<Toggle>().isOn = true;
+        Host.Frame();
+        Host.Click("Canvas/NetPanelLocal/okBtn");
+        Assert.True(进了("FB_xunhuanquanLocal"));
+    }
+
     static int 建塔()
     {
         int n = XHQManage.Instance.towers.Count;
@@ -133,14 +145,7 @@ public class 副本绿圈Tests
     [Fact]
     public void 绿圈单机_不连服务器_掉落按键或点选进背包()
     {
-        Play.开始();
-        Host.Toggle("Canvas/NetPanelLocal/agreeXY", true);
-        var 服务器 = Host.Find("Canvas/NetPanelLocal/togSNode").transform;
-        服务器.GetChild(1).GetComponent<Toggle>().isOn = true;
-        服务器.GetChild(0).GetComponent<Toggle>().isOn = true;
-        Host.Frame();
-        Host.Click("Canvas/NetPanelLocal/okBtn");
-        Assert.True(进了("FB_xunhuanquanLocal"));
+        进单机();
         Assert.False(NetManager.Instance.IsConnected);
         Assert.Equal(100, DF.goldXhq);
         Assert.Equal(1, 建塔());
@@ -164,5 +169,20 @@ public class 副本绿圈Tests
         Host.Click("Canvas/DropSelectPanel/selectTeamNode/team0/drop2/item");
         Assert.Single(DF.dropGroupList);
         Assert.Equal(原有 + 1, 数量(选的));
+    }
+
+    [Fact]
+    public void 绿圈单机_弓箭塔_箭落到才掉血()
+    {
+        进单机();
+        Host.Click("XHQManage/格子__/格子(Clone)");
+        Host.Frame();
+        Host.Toggle("Canvas/TownerSelectBuildPanel/toggle_藏", true);
+        Host.Click("Canvas/TownerSelectBuildPanel/okBtn");
+        var 塔 = XHQManage.Instance.towers[0];
+        下一波();
+        Assert.True(Host.RunUntil(() => Host.Find("eff_jian__").transform.childCount > 0, 10));
+        Assert.Equal(0, 塔.atkData); // 箭还在飞
+        Assert.True(Host.RunUntil(() => 塔.atkData > 0, 1));
     }
 }

@@ -388,7 +388,6 @@ public class XHQTower : MonoBehaviour, IPointerClickHandler
                         }
 
 
-                        clsAbleAtkEnemy_list[ls准备打的id].SetHp(this);
                         StartCoroutine(弓箭延迟伤害(clsAbleAtkEnemy_list[i_rd]));
                     }
                 }
