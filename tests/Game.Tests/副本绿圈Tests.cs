@@ -43,11 +43,12 @@ public class 副本绿圈Tests
         Assert.True(进了("FB_xunhuanquanLocal"));
     }
 
-    static int 建塔()
+    static int 建塔(string 塔 = null)
     {
         int n = XHQManage.Instance.towers.Count;
         Host.Click("XHQManage/格子__/格子(Clone)");
         Host.Frame();
+        if (塔 != null) Host.Toggle("Canvas/TownerSelectBuildPanel/toggle_" + 塔, true);
         Host.Click("Canvas/TownerSelectBuildPanel/okBtn");
         Host.Frame();
         return XHQManage.Instance.towers.Count - n;
@@ -175,10 +176,7 @@ public class 副本绿圈Tests
     public void 绿圈单机_弓箭塔_箭落到才掉血()
     {
         进单机();
-        Host.Click("XHQManage/格子__/格子(Clone)");
-        Host.Frame();
-        Host.Toggle("Canvas/TownerSelectBuildPanel/toggle_藏", true);
-        Host.Click("Canvas/TownerSelectBuildPanel/okBtn");
+        Assert.Equal(1, 建塔("藏"));
         var 塔 = XHQManage.Instance.towers[0];
         下一波();
         Assert.True(Host.RunUntil(() => Host.Find("eff_jian__").transform.childCount > 0, 10));
